@@ -1,0 +1,63 @@
+using System;
+
+namespace UtilLib
+{
+  /// <summary>
+  /// Zusammenfassung für HtmlEnc.
+  /// </summary>
+  public class HtmlEnc
+  {
+    /// <summary>
+    /// Konvertiert einen Text String in ein HTML tauglichen
+    /// </summary>
+    /// <param name="inString">Der Eingangsstring</param>
+    /// <returns>Der Ausgangsstring</returns>
+    public static string toHtml(string inString)
+    {
+      // The input must not be null. Entities that are already present are not re-escaped.
+      string outString = inString.Replace("Ö", "&Ouml;");
+      outString = outString.Replace("ö", "&ouml;");
+      outString = outString.Replace("ä", "&auml;");
+      outString = outString.Replace("Ä", "&Auml;");
+      outString = outString.Replace("ü", "&uuml;");
+      outString = outString.Replace("Ü", "&Uuml;");
+      outString = outString.Replace("ß", "&szlig;");
+      // Newlines become <br/>, and a tab becomes three non-breaking spaces. fromHtml reverses
+      // neither of these, nor ß.
+      outString = outString.Replace("\n", "<br/>");
+      outString = outString.Replace("\t", "&nbsp;&nbsp;&nbsp;");
+      return outString;
+    }
+
+    /// <summary>
+    /// Konvertiert einen Text String aus HTML tauglichen
+    /// </summary>
+    /// <param name="inString">Der Eingangsstring</param>
+    /// <returns>Der Ausgangsstring</returns>
+    public static string fromHtml(string inString)
+    {
+      // This reverses only the six umlaut entities produced by toHtml.
+      string outString = inString.Replace("&Ouml;", "Ö");
+      outString = outString.Replace("&ouml;", "ö");
+      outString = outString.Replace("&Auml;", "Ä");
+      outString = outString.Replace("&auml;", "ä");
+      outString = outString.Replace("&Uuml;", "Ü");
+      outString = outString.Replace("&uuml;", "ü");
+      return outString;
+    }
+
+    /// <summary>
+    /// Konvertiert einen Text String aus HTML tauglichen
+    /// </summary>
+    /// <param name="inString">Der Eingangsstring</param>
+    /// <returns>Der Ausgangsstring</returns>
+    public static string fixUTF8(string inString)
+    {
+      // &amp; is decoded before &lt; and &gt;, so "&amp;lt;" ends up as "<" instead of "&lt;".
+      string outString = inString.Replace("&amp;", "&");
+      outString = outString.Replace("&lt;", "<");
+      outString = outString.Replace("&gt;", ">");
+      return outString;
+    }
+  }
+}
