@@ -273,8 +273,8 @@ namespace AFBuilder
                 labelSaving.Visible = false;
                 return;
             }
-            // A trailing backslash is added so the saving thread can append file names directly.
-            String ipldir = dir.SelectedPath + @"\";
+            // A trailing separator is added so the saving thread can append file names directly.
+            String ipldir = dir.SelectedPath + Path.DirectorySeparatorChar;
 
             // The worker gets this form and reads the internal fields (annotations, text boxes,
             // igcfile) from its own thread. It signals the end through threadCallback.
@@ -355,9 +355,9 @@ namespace AFBuilder
         {
             formReset();
 
-            // The folder of the opened file, without a trailing backslash, becomes the default
+            // The folder of the opened file, without a trailing separator, becomes the default
             // path of the save dialog.
-            iplDirectory = file.Substring(0, file.LastIndexOf('\\'));
+            iplDirectory = Path.GetDirectoryName(file);
             XmlDocument xml = XMLHelper.fromXmlFile(file);
             IPLDocument ipl = new IPLDocument(xml);
             annotations = ipl.getIPLAnnotations();
@@ -609,6 +609,8 @@ namespace AFBuilder
             // BeforeSelect, and with dirtyAnno false that call does not write stale screen values
             // over the list.
             dirtyAnno = false;
+            // Mono's Clear moves the selection node by node, and AfterSelect moves the index with it.
+            int selected = index;
             treeView1.Nodes.Clear();
             if (annotations.Count > 0)
             {
@@ -618,7 +620,7 @@ namespace AFBuilder
                 }
                 // After a delete of the first item the index is -1, so it is clamped to 0 and the
                 // first remaining node is selected.
-                index = Math.Max(index, 0);
+                index = Math.Max(selected, 0);
                 // The tree nodes mirror the annotations list one to one and in the same order, so
                 // the node position equals the list index.
                 treeView1.SelectedNode = treeView1.Nodes[index];

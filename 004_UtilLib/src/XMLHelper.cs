@@ -129,6 +129,12 @@ namespace UtilLib
 			}
 			return null;
 		} 
+		/// <summary>
+		/// appendNode without attribute
+		/// </summary>
+		public static XmlNode appendNode(XmlDocument doc, XmlNode node, string newNodeName, string text){
+			return appendNode(doc, node, newNodeName, text, null, null);
+		}
 		/// <param name="doc"></param>
 		/// <param name="node"></param>
 		/// <param name="newNodeName"></param>
