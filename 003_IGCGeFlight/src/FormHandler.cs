@@ -110,7 +110,7 @@ namespace IGCGeFlight
         /// toggle 1 only opens the gauge window, 2 only closes it, and any other value opens it if
         /// absent or closes it if present. Does nothing while annotations are shown.
         /// </summary>
-        public void detach_Gauges(int toggle)
+        public void detach_Gauges(int toggle = 0)
         {
 
             if (form1.isAnnotated)

@@ -113,9 +113,8 @@ namespace IGCGeFlight
         
         /// <summary>
         /// Splits the path into 6 parts of cood_size/6 fixes. The limit j &lt;= (i+1)*schrittweite
-        /// makes adjacent parts share their boundary fix, so no gap appears. With 100 fixes the
-        /// step is 16, so the last part ends at 96 and fixes 97..99 are not drawn. Under 6 fixes
-        /// the step is 0 and each part holds only fix i.
+        /// makes adjacent parts share their boundary fix, so no gap appears. The last part runs to
+        /// the last fix: with 100 fixes the step is 16 and it holds fixes 80..99.
         /// </summary>
         private void writeFlightPath(ArrayList coordinates){
             int max_parts = 6;
@@ -131,7 +130,7 @@ namespace IGCGeFlight
                 StringBuilder ob = new StringBuilder();
                 
                 ob.Append("\r\n");
-                for (int j = i * schrittweite; (j <= (i + 1) * schrittweite) && j < cood_size; j++) {
+                for (int j = i * schrittweite; (j <= (i + 1) * schrittweite || i == max_parts - 1) && j < cood_size; j++) {
                     FixInfo fi = (FixInfo)coordinates[j];
                     ob.Append("   " + fi.lon.ToString(decimalFormat,CultureInfo.InvariantCulture) + "," + fi.lat.ToString(decimalFormat,CultureInfo.InvariantCulture));
                     double alt = fi.elipsAlt;

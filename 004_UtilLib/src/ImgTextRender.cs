@@ -18,7 +18,7 @@ namespace UtilLib{
         /// edge.
         /// </summary>
         public ImgTextRender(String imgFileName){
-            this.renderImg = Image.FromFile(imgFileName);
+            this.renderImg = Image.FromFile(imgFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             GraphicsUnit unit = GraphicsUnit.Pixel;
             this.recf = this.renderImg.GetBounds(ref unit);
             // Inflate with a negative height shrinks both top and bottom by 8, so a 600 pixel high
@@ -64,7 +64,7 @@ namespace UtilLib{
         /// </summary>
         public void close(String destFileName){
             this.ggr.Save();
-            this.renderImg.Save(destFileName);
+            this.renderImg.Save(destFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             this.fontT.Dispose();
             this.fontP.Dispose();
             this.brush.Dispose();
