@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,7 +31,7 @@ namespace Tests
         public static List<string> Answer(string button, Action action)
         {
             var texts = new List<string>();
-            var timer = new Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -44,6 +45,21 @@ namespace Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>
+        /// Lets the window handle its messages until cond holds or ms have passed.
+        /// </summary>
+        public static bool WaitFor(Func<bool> cond, int ms)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(ms);
+            while (!cond())
+            {
+                if (DateTime.Now > until) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
         }
 
         public static object Get(object o, string field)

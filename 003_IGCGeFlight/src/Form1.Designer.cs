@@ -200,7 +200,7 @@ namespace IGCGeFlight
             this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer1.Size = new System.Drawing.Size(1100, 736);
             this.splitContainer1.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.splitContainer1.SplitterDistance = 272;
+            this.splitContainer1.SplitterDistance = 290;
             this.splitContainer1.Panel1.AutoScroll = true;
             this.Controls.Add(this.splitContainer1);
             // 
@@ -414,7 +414,7 @@ namespace IGCGeFlight
             // 
             this.labelTime.Name = "labelTime";
             this.labelTime.Location = new System.Drawing.Point(0, 0);
-            this.labelTime.Size = new System.Drawing.Size(224, 18);
+            this.labelTime.Size = new System.Drawing.Size(224, 20);
             this.labelTime.Text = "--:--:--";
             this.labelTime.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10F, System.Drawing.FontStyle.Bold);
             this.panelTime.Controls.Add(this.labelTime);
@@ -422,7 +422,7 @@ namespace IGCGeFlight
             // labelDate
             // 
             this.labelDate.Name = "labelDate";
-            this.labelDate.Location = new System.Drawing.Point(0, 18);
+            this.labelDate.Location = new System.Drawing.Point(0, 20);
             this.labelDate.Size = new System.Drawing.Size(224, 16);
             this.panelTime.Controls.Add(this.labelDate);
             // 

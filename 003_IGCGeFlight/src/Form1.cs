@@ -94,12 +94,13 @@ namespace IGCGeFlight
         }
 
         /// <summary>
-        /// Runs m on the UI thread; from another thread it is queued and the caller goes on.
+        /// Runs m on the UI thread; from another thread it is queued and the caller goes on
+        /// (dropped once the window is gone).
         /// </summary>
         private void onUi(MethodInvoker m)
         {
-            if (InvokeRequired) BeginInvoke(m);
-            else m();
+            if (!InvokeRequired) m();
+            else if (IsHandleCreated && !IsDisposed) BeginInvoke(m);
         }
 
         #region start and end
@@ -115,7 +116,7 @@ namespace IGCGeFlight
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(handleGoogleStart));
+                if (IsHandleCreated && !IsDisposed) Invoke(new MethodInvoker(handleGoogleStart));
                 return;
             }
             geInst = GoogleEarthFactory.create(comboBoxGoogleEarth.SelectedIndex, this);
@@ -722,7 +723,7 @@ namespace IGCGeFlight
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(setThreadTrackView));
+                if (IsHandleCreated && !IsDisposed) Invoke(new MethodInvoker(setThreadTrackView));
                 return;
             }
             trackBarView.Value = Math.Max(trackBarView.Minimum, Math.Min(trackBarView.Maximum, trackBarView.Value + 10 * KeyHandler.Instance.viewHorizon));
