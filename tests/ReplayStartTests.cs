@@ -105,7 +105,8 @@ namespace Tests
             Assert.False(ge.toggleVisibility("missing", 1));
             Assert.True(ge.toogleVisRecursive("D", 2));
             Assert.False(ge.isVisible("D"));
-            Assert.False(ge.isVisible("F"));
+            Assert.False(ge.isVisible("P"));
+            Assert.True(ge.toggleVisibility("F", 2));
             Assert.True(ge.isVisible("P"));
             Assert.False(ge.existVisible("D"));
             ge.toggleVisibility("TemporaryPlaces", 0);

@@ -399,6 +399,7 @@ namespace IGCGeFlight
             this.trackBarTime.Location = new System.Drawing.Point(4, 48);
             this.trackBarTime.Size = new System.Drawing.Size(232, 30);
             this.trackBarTime.Enabled = false;
+            this.trackBarTime.AutoSize = false;
             this.trackBarTime.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarTime.Scroll += new System.EventHandler(this.trackBarTime_Scroll);
             this.groupBox2.Controls.Add(this.trackBarTime);
@@ -546,6 +547,7 @@ namespace IGCGeFlight
             this.trackBarTilt.Size = new System.Drawing.Size(180, 30);
             this.trackBarTilt.Maximum = 900;
             this.trackBarTilt.Value = 700;
+            this.trackBarTilt.AutoSize = false;
             this.trackBarTilt.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarTilt.ValueChanged += new System.EventHandler(this.trackBarView_ValueChanged);
             this.groupBoxView.Controls.Add(this.trackBarTilt);
@@ -565,6 +567,7 @@ namespace IGCGeFlight
             this.trackBarView.Size = new System.Drawing.Size(180, 30);
             this.trackBarView.Minimum = -1800;
             this.trackBarView.Maximum = 1800;
+            this.trackBarView.AutoSize = false;
             this.trackBarView.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarView.ValueChanged += new System.EventHandler(this.trackBarView_ValueChanged);
             this.groupBoxView.Controls.Add(this.trackBarView);

@@ -382,17 +382,14 @@ namespace IGCGeFlight
         {
             if (igc == null || skipRuns) return;
             DateTime t = currentTime.AddSeconds(secondsPassed * (double)speedUpDown3.Value);
-            if (t >= igc.endDate)
-            {
-                t = igc.endDate;
-                if (playerRuns)
-                {
-                    playerRuns = false;
-                    setThreadPlayButton();
-                }
-            }
-            currentTime = t;
+            bool atEnd = t >= igc.endDate;
+            currentTime = atEnd ? igc.endDate : t;
             setFixes();
+            if (atEnd && playerRuns)
+            {
+                playerRuns = false;
+                setThreadPlayButton();
+            }
             if (!FormProxy.Instance.playArrowRuns)
             {
                 double relax = Math.Max((double)numericRelaxTime.Value, secondsPassed);

@@ -29,15 +29,26 @@ namespace EARTHLib
     {
         internal readonly List<FeatureGE> children = new List<FeatureGE>();
         internal double[] lookAt; // latitude, longitude, range, tilt, heading
+        private int visibility;
 
         public FeatureGE(string name, int visibility)
         {
             Name = name;
-            Visibility = visibility;
+            this.visibility = visibility;
         }
 
         public string Name { get; private set; }
-        public int Visibility { get; set; }
+
+        /// <summary>Like a check box in the globe's places tree, it switches the children too.</summary>
+        public int Visibility
+        {
+            get { return visibility; }
+            set
+            {
+                visibility = value;
+                foreach (FeatureGE child in children) child.Visibility = value;
+            }
+        }
 
         public FeatureCollectionGE GetChildren()
         {
