@@ -359,7 +359,7 @@ namespace IGCGeFlight
             // 
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Location = new System.Drawing.Point(4, 32);
-            this.groupBox2.Size = new System.Drawing.Size(240, 150);
+            this.groupBox2.Size = new System.Drawing.Size(240, 162);
             this.groupBox2.Text = "Replay";
             this.splitContainer1.Panel1.Controls.Add(this.groupBox2);
             // 
@@ -397,9 +397,8 @@ namespace IGCGeFlight
             // 
             this.trackBarTime.Name = "trackBarTime";
             this.trackBarTime.Location = new System.Drawing.Point(4, 48);
-            this.trackBarTime.Size = new System.Drawing.Size(232, 30);
+            this.trackBarTime.Size = new System.Drawing.Size(232, 40);
             this.trackBarTime.Enabled = false;
-            this.trackBarTime.AutoSize = false;
             this.trackBarTime.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarTime.Scroll += new System.EventHandler(this.trackBarTime_Scroll);
             this.groupBox2.Controls.Add(this.trackBarTime);
@@ -407,7 +406,7 @@ namespace IGCGeFlight
             // panelTime
             // 
             this.panelTime.Name = "panelTime";
-            this.panelTime.Location = new System.Drawing.Point(8, 80);
+            this.panelTime.Location = new System.Drawing.Point(8, 92);
             this.panelTime.Size = new System.Drawing.Size(224, 36);
             this.groupBox2.Controls.Add(this.panelTime);
             // 
@@ -417,7 +416,7 @@ namespace IGCGeFlight
             this.labelTime.Location = new System.Drawing.Point(0, 0);
             this.labelTime.Size = new System.Drawing.Size(224, 20);
             this.labelTime.Text = "--:--:--";
-            this.labelTime.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10F, System.Drawing.FontStyle.Bold);
+            this.labelTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
             this.panelTime.Controls.Add(this.labelTime);
             // 
             // labelDate
@@ -430,7 +429,7 @@ namespace IGCGeFlight
             // labelSpeed
             // 
             this.labelSpeed.Name = "labelSpeed";
-            this.labelSpeed.Location = new System.Drawing.Point(8, 122);
+            this.labelSpeed.Location = new System.Drawing.Point(8, 134);
             this.labelSpeed.Size = new System.Drawing.Size(42, 16);
             this.labelSpeed.Text = "Speed";
             this.groupBox2.Controls.Add(this.labelSpeed);
@@ -438,7 +437,7 @@ namespace IGCGeFlight
             // speedUpDown3
             // 
             this.speedUpDown3.Name = "speedUpDown3";
-            this.speedUpDown3.Location = new System.Drawing.Point(50, 120);
+            this.speedUpDown3.Location = new System.Drawing.Point(50, 132);
             this.speedUpDown3.Size = new System.Drawing.Size(40, 20);
             this.speedUpDown3.Minimum = new decimal(1);
             this.speedUpDown3.Maximum = new decimal(16);
@@ -448,7 +447,7 @@ namespace IGCGeFlight
             // comboSkip
             // 
             this.comboSkip.Name = "comboSkip";
-            this.comboSkip.Location = new System.Drawing.Point(96, 120);
+            this.comboSkip.Location = new System.Drawing.Point(96, 132);
             this.comboSkip.Size = new System.Drawing.Size(136, 21);
             this.comboSkip.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboSkip.Items.AddRange(new object[] { "Don't skip thermals", "Skip thermals" });
@@ -459,7 +458,7 @@ namespace IGCGeFlight
             // panel2
             // 
             this.panel2.Name = "panel2";
-            this.panel2.Location = new System.Drawing.Point(4, 186);
+            this.panel2.Location = new System.Drawing.Point(4, 198);
             this.panel2.Size = new System.Drawing.Size(240, 112);
             this.splitContainer1.Panel1.Controls.Add(this.panel2);
             // 
@@ -527,7 +526,7 @@ namespace IGCGeFlight
             // groupBoxView
             // 
             this.groupBoxView.Name = "groupBoxView";
-            this.groupBoxView.Location = new System.Drawing.Point(4, 300);
+            this.groupBoxView.Location = new System.Drawing.Point(4, 312);
             this.groupBoxView.Size = new System.Drawing.Size(240, 170);
             this.groupBoxView.Text = "View";
             this.splitContainer1.Panel1.Controls.Add(this.groupBoxView);
@@ -547,7 +546,6 @@ namespace IGCGeFlight
             this.trackBarTilt.Size = new System.Drawing.Size(180, 30);
             this.trackBarTilt.Maximum = 900;
             this.trackBarTilt.Value = 700;
-            this.trackBarTilt.AutoSize = false;
             this.trackBarTilt.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarTilt.ValueChanged += new System.EventHandler(this.trackBarView_ValueChanged);
             this.groupBoxView.Controls.Add(this.trackBarTilt);
@@ -567,7 +565,6 @@ namespace IGCGeFlight
             this.trackBarView.Size = new System.Drawing.Size(180, 30);
             this.trackBarView.Minimum = -1800;
             this.trackBarView.Maximum = 1800;
-            this.trackBarView.AutoSize = false;
             this.trackBarView.TickStyle = System.Windows.Forms.TickStyle.None;
             this.trackBarView.ValueChanged += new System.EventHandler(this.trackBarView_ValueChanged);
             this.groupBoxView.Controls.Add(this.trackBarView);
@@ -666,7 +663,7 @@ namespace IGCGeFlight
             // groupBoxOptions
             // 
             this.groupBoxOptions.Name = "groupBoxOptions";
-            this.groupBoxOptions.Location = new System.Drawing.Point(4, 474);
+            this.groupBoxOptions.Location = new System.Drawing.Point(4, 486);
             this.groupBoxOptions.Size = new System.Drawing.Size(240, 334);
             this.groupBoxOptions.Text = "Options";
             this.splitContainer1.Panel1.Controls.Add(this.groupBoxOptions);
