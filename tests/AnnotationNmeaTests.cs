@@ -106,6 +106,7 @@ namespace Tests
                     FixInfo fix = form.cameraFix;
                     Assert.StartsWith("$GPRMC," + fix.date.ToString("HHmmss") + ",A," + NMEAHelper.latlonStr(fix.lat, fix.lon), rmc);
                     Assert.Contains("," + fix.date.ToString("ddMMyy") + ",", rmc);
+                    Assert.Contains("E," + (fix.velocity / 1.852).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + ",", rmc);
                     Assert.StartsWith("$GPGGA," + fix.date.ToString("HHmmss") + ",", gga);
                     foreach (string s in new[] { rmc, gga })
                     {

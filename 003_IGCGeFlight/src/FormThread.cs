@@ -160,9 +160,9 @@ namespace IGCGeFlight
                     FixInfo fix = form1.cameraFix.copy();
                     // Negative headings are wrapped into 0 to 360, for example -90 becomes 270.
                     fix.kurs = (fix.kurs < 0.0 ? 360.0 + fix.kurs : fix.kurs);
-                    // Speed is divided by 1.825 before being written as the RMC speed field, for
-                    // example 36.5 becomes 20.0.
-                    fix.velocity = fix.velocity / 1.825;
+                    // km/h are divided by 1.852 into knots for the RMC speed field, for example
+                    // 37.04 becomes 20.0.
+                    fix.velocity = fix.velocity / 1.852;
 
                     string latlon = NMEAHelper.latlonStr(fix.lat, fix.lon);
                     // Invariant culture keeps a dot as decimal separator whatever the Windows
