@@ -396,8 +396,7 @@ namespace IGCGeFlight
                 double target = FAIHelper.normalizeKurs(cameraFix.kurs + FormProxy.Instance.viewValue);
                 kurs = FAIHelper.normalizeKurs(kurs + secondsPassed / relax * FAIHelper.deltaHeading(kurs, target));
                 tilt = FormProxy.Instance.tiltValue;
-                geInst.setCamera((double)cameraFix.lat, (double)cameraFix.lon, cameraFix.elipsAlt + altOffsetValue, tilt, kurs,
-                                 (double)numericCamSpeed.Value, checkBoxBanking.Checked ? cameraFix.banking : 0.0, checkDebug.Checked);
+                moveCamera();
             }
             framesDrawn++;
             if (update) onUi(delegate { updateControls("PLAYER"); });
