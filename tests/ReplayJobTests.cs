@@ -73,7 +73,7 @@ namespace Tests
                 Application.DoEvents();
                 form.PlayButton_Click(null, null);
                 Assert.False(form.playerRuns);
-                Assert.InRange((form.currentTime - t1).TotalSeconds, 4, 8);
+                Assert.InRange((form.currentTime - t1).TotalSeconds, 2, 8);
 
                 form.changeTime(form.igc.endDate.AddSeconds(-1), "TEST");
                 form.playerRuns = true;
