@@ -90,10 +90,14 @@ namespace Tests
                         {
                             port.ReadTimeout = 6000;
                             port.Open();
-                            while (!read.ToString().Contains("$GPGGA") || !read.ToString().EndsWith("\n"))
+                            try
                             {
-                                read.Append((char)port.ReadChar());
+                                while (!read.ToString().Contains("$GPGGA") || !read.ToString().EndsWith("\n"))
+                                {
+                                    read.Append((char)port.ReadChar());
+                                }
                             }
+                            catch (TimeoutException) { }
                         }
                     });
                     reader.IsBackground = true;
@@ -116,13 +120,12 @@ namespace Tests
                     form.checkSerial.Checked = false;
                     Thread.Sleep(2500);
 
-                    Ui.Get<ComboBox>(form, "comboSerial").Text = "/nonexistent/port";
-                    var boxes = Ui.Answer("OK", () =>
-                    {
-                        form.checkSerial.Checked = true;
-                        Assert.True(Ui.WaitFor(() => !form.checkSerial.Checked, 8000));
-                    });
+                    // a port that can't be opened: message, then the timer switches the output off
+                    form.serialPortName = "/nonexistent/port";
+                    var boxes = Ui.Answer("OK", new FormThread(form).nmeaOnSerial);
                     Assert.StartsWith("Open Port /nonexistent/port failed", boxes.Single());
+                    Assert.True(form.switchOffSerial);
+                    Assert.True(Ui.WaitFor(() => !form.switchOffSerial, 3000));
                 }
                 finally
                 {
