@@ -143,6 +143,8 @@ namespace Tests
             }
             using (var form = Start("-ANF", Path.Combine(dir, "flight.ipl")))
             {
+                // File/Open over the shown flight, its first note selected
+                Ui.Call(form, "openFromIpl", Path.Combine(dir, "flight.ipl"));
                 Assert.Equal("Über den Alpen", form.textBoxTitel.Text);
                 Assert.Equal("Alps;Thermal", form.textBoxCats.Text);
                 Assert.Equal("Jane Doe", form.textAutor.Text);

@@ -609,9 +609,11 @@ namespace AFBuilder
             // BeforeSelect, and with dirtyAnno false that call does not write stale screen values
             // over the list.
             dirtyAnno = false;
-            // Mono's Clear moves the selection node by node, and AfterSelect moves the index with it.
-            int selected = index;
+            // Mono's Clear moves the selection node by node; AfterSelect would move the index with
+            // it and fill the editor from a list that may no longer hold those notes.
+            treeView1.AfterSelect -= treeView1_AfterSelect;
             treeView1.Nodes.Clear();
+            treeView1.AfterSelect += treeView1_AfterSelect;
             if (annotations.Count > 0)
             {
                 foreach (IPLInfo ipl in annotations)
@@ -620,7 +622,7 @@ namespace AFBuilder
                 }
                 // After a delete of the first item the index is -1, so it is clamped to 0 and the
                 // first remaining node is selected.
-                index = Math.Max(selected, 0);
+                index = Math.Max(index, 0);
                 // The tree nodes mirror the annotations list one to one and in the same order, so
                 // the node position equals the list index.
                 treeView1.SelectedNode = treeView1.Nodes[index];
