@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -174,6 +175,18 @@ namespace Tests
                 Assert.False(filter.PreFilterMessage(ref up));
                 Assert.Equal(0, KeyHandler.Instance.viewHorizon);
                 Assert.False(KeyHandler.Instance.isViewKeyPressed);
+
+                // typed into the port box (by X key events), the hotkey letters stay there and run nothing
+                Application.AddMessageFilter(filter);
+                var port = Ui.Get<ComboBox>(form, "comboSerial");
+                port.Focus();
+                Point p = form.PointToScreen(new Point(form.Width / 2, form.Height / 2));
+                Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " type --delay 20 \"/tmp/nmea-a COM3\"").WaitForExit();
+                Ui.WaitFor(() => port.Text.Length == 16, 3000);
+                Application.RemoveMessageFilter(filter);
+                Assert.Equal("/tmp/nmea-a COM3", port.Text);
+                Assert.Equal(31, form.numericAltOffset.Value);
+                form.numericFrames.Focus();
 
                 down = Replay.Key(0x0100, Keys.G);
                 filter.PreFilterMessage(ref down);

@@ -32,7 +32,23 @@ namespace IGCGeFlight
         public bool isGoogleLoaded = false;
         public bool isExitRequested = false;
         public bool playerRuns = false;
-        public bool disregardKeys = false;
+        /// <summary>
+        /// The hotkeys rest while another window is active, while another window of the program has
+        /// the focus (Mono without a window manager raises no Deactivate for them) and while the
+        /// port box has it.
+        /// </summary>
+        public bool disregardKeys
+        {
+            get
+            {
+                if (deactivated || comboSerial.ContainsFocus) return true;
+                foreach (Form form in Application.OpenForms)
+                    if (form != this && form.ContainsFocus) return true;
+                return false;
+            }
+            set { deactivated = value; }
+        }
+        private bool deactivated;
         public bool eventCheckLayer = true;
         public bool switchOffSerial = false;
         public string annoUrl;
