@@ -75,6 +75,17 @@ namespace Tests
                 Assert.False(form.playerRuns);
                 Assert.InRange((form.currentTime - t1).TotalSeconds, 2, 8);
 
+                // an arrow key during the replay turns the view; let go, the replay goes on
+                form.PlayButton_Click(null, null);
+                int view = form.trackBarView.Value;
+                KeyHandler.Instance.handleKeyEvent(null, Keys.Left);
+                Assert.True(Ui.WaitFor(() => form.trackBarView.Value < view, 2000));
+                KeyHandler.Instance.handleKeyEventUp(null, Keys.Left);
+                Assert.True(Ui.WaitFor(() => !FormProxy.Instance.playArrowRuns, 3000));
+                DateTime t2 = form.currentTime;
+                Assert.True(Ui.WaitFor(() => form.currentTime > t2.AddSeconds(2), 4000));
+                form.PlayButton_Click(null, null);
+
                 form.changeTime(form.igc.endDate.AddSeconds(-1), "TEST");
                 form.playerRuns = true;
                 form.timerGo(1.0, true);
@@ -168,6 +179,8 @@ namespace Tests
                 form.timerGo(4.0, false);
                 Assert.False(form.playerRuns);
                 Assert.True(Ui.WaitFor(() => form.geInst.isVisible("SO_SKIP" + (skips + 1)), 3000));
+                KeyHandler.Instance.handleKeyEvent(null, Keys.Left);
+                KeyHandler.Instance.handleKeyEventUp(null, Keys.Left);
                 Assert.True(Ui.WaitFor(() => form.playerRuns, 15000));
                 form.stopPlayer();
                 var c = form.igc.coordinates;

@@ -76,6 +76,7 @@ namespace IGCGeFlight
         private DiagForm diagForm;
         private Thread playerThread;
         private Thread arrowThread;
+        private bool replayHeld;
         private Thread synchThread;
         private bool introDone;
         private bool flyBack;
@@ -310,9 +311,13 @@ namespace IGCGeFlight
         public void PlayButton_Click(object sender, EventArgs e)
         {
             if (igc == null || skipRuns) return;
-            if (playerRuns)
+            if (playerRuns || replayHeld)
             {
                 stopPlayer();
+            }
+            else if (arrowThread != null && arrowThread.IsAlive)
+            {
+                return;
             }
             else if (!introDone && currentTime == igc.startDate)
             {
@@ -359,6 +364,7 @@ namespace IGCGeFlight
         public void stopPlayer()
         {
             playerRuns = false;
+            replayHeld = false;
             onUi(delegate
             {
                 PlayButton.Text = "Play";
@@ -725,10 +731,28 @@ namespace IGCGeFlight
 
         #region camera keys and options
 
+        /// <summary>
+        /// The player's loops time themselves with the one YWPerfTimer, so none runs beside another:
+        /// a camera flight (skip, fly-in, goto: time bar locked) takes no arrow key, and a replay
+        /// halts while the view turns and goes on when playArrowKey ends.
+        /// </summary>
         public void arrowKeyPressed()
         {
-            if (cameraFix == null || (arrowThread != null && arrowThread.IsAlive)) return;
-            arrowThread = startThread(new ThreadStart(new Player(this).playArrowKey));
+            if (cameraFix == null || skipRuns || !trackBarTime.Enabled || (arrowThread != null && arrowThread.IsAlive)) return;
+            replayHeld = playerRuns;
+            playerRuns = false;
+            Thread player = playerThread;
+            arrowThread = startThread(delegate
+            {
+                if (player != null) player.Join();
+                new Player(this).playArrowKey();
+                onUi(delegate
+                {
+                    if (!replayHeld) return;
+                    replayHeld = false;
+                    startPlayer();
+                });
+            });
         }
 
         public void setThreadTrackView()
