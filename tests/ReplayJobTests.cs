@@ -141,6 +141,14 @@ namespace Tests
                 int info = GEOverlay.infocount;
                 KeyHandler.Instance.handleKeyEvent(null, Keys.I);
                 Assert.True(form.geInst.isVisible("SO_INFO" + (info + 1)));
+                // the info picture holds all its lines, drawn from y = 30 in a 12 pt font
+                string text = form.igc.getDescription() + "\n" + ((KMLFlight)Ui.Get(form, "kmlFlight")).getFAIDescription() + "\n"
+                              + form.igc.getEngineRuntimes((int)form.numericENL.Value);
+                Assert.Contains("Engine Runtimes", text);
+                using (var img = System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.UserAppDataPath, "SO_Info.png")))
+                using (var g = System.Drawing.Graphics.FromImage(img))
+                using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 12))
+                    Assert.InRange(30 + g.MeasureString(text, font).Height, 0, img.Height);
                 KeyHandler.Instance.handleKeyEvent(null, Keys.I);
                 Assert.False(form.geInst.isVisible("SO_INFO" + (info + 1)));
 
