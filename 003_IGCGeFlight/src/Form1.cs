@@ -310,7 +310,8 @@ namespace IGCGeFlight
 
         public void PlayButton_Click(object sender, EventArgs e)
         {
-            if (igc == null || skipRuns) return;
+            // While the camera flies on its own (time bar locked) its loop has the player's stopwatch.
+            if (igc == null || skipRuns || !trackBarTime.Enabled) return;
             if (playerRuns || replayHeld)
             {
                 stopPlayer();
