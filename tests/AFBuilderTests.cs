@@ -110,7 +110,9 @@ namespace Tests
             string dir = Ui.TempDir();
             using (var form = NewFromIgc())
             {
+                form.textBoxTitel.Text = "R&D <i>";
                 Tree(form).SelectedNode = Tree(form).Nodes[1];
+                Ui.Get<TextBox>(form, "textKommentar").Text = "a<b & c";
                 Ui.Call(form, "setImageData", Photo(Ui.TempDir(), 1600, 1200));
                 Ui.Click(form, "buttonUpdate_Click");
                 Save(form, dir);
@@ -125,6 +127,9 @@ namespace Tests
             string html = File.ReadAllText(Path.Combine(dir, "flight.html"));
             Assert.Contains("IGCREPLAY.html?EVENT2", html);
             Assert.Contains("photo_high.png", html);
+            // the user's texts show as written, the header's own tags stay tags
+            Assert.Contains("a&lt;b &amp; c", html);
+            Assert.Matches("<b>[^<]* R&amp;D &lt;i&gt; </b><br/>", html);
         }
 
         [Fact]

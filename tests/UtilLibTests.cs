@@ -84,6 +84,20 @@ namespace Tests
         }
 
         [Fact]
+        public void LabelledDateIsReadAndClimbCountsInTheSpeed()
+        {
+            string file = new IgcWriter(new DateTime(2026, 6, 20, 12, 0, 0)).Leg(10, 4, 50, 0).Leg(20, 4, 50, 20).Leg(10, 4, 50, 0).Save(Ui.TempDir());
+            var lines = System.IO.File.ReadAllLines(file);
+            lines[0] = "HFDTEDATE:200626,01";
+            System.IO.File.WriteAllLines(file, lines);
+            var igc = Read(file);
+            Assert.Equal(new DateTime(2026, 6, 20), igc.igcDate);
+            Assert.Contains("Datum: 20.06.2026", igc.getDescription());
+            // 50 km/h over the ground while climbing 20 m/s (72 km/h)
+            Assert.InRange(At(igc, 12, 1).velocity, 82, 93);
+        }
+
+        [Fact]
         public void UnreadableLogGivesZero()
         {
             string file = new IgcWriter(DateTime.Today).Leg(5, 4, 100, 0).Save(Ui.TempDir());
@@ -119,6 +133,11 @@ namespace Tests
             Assert.Equal(new[] { "Photo", "a.b.jpg", "/pics/a.b.jpg", "" }, new[] { notes[1].type, notes[1].uri, notes[1].sourcePath, notes[1].timeEnd });
             Assert.Equal("flight.igc", ipl.getIgcAttribute("Url"));
             Assert.Equal("/logs/flight.igc", ipl.getIgcAttribute("Source"));
+            var empty = new IPLDocument("e");
+            empty.addHeader(new[] { "" }, new[] { "" }, "", "", "", "");
+            Assert.Equal(new[] { "", "" }, new[] { empty.getCats(), empty.getLocs() });
+            // the first layer is searched before the subtrees
+            Assert.Equal("top", XMLHelper.getFirstNodeText(XMLHelper.toDocument("<r><a><x>deep</x></a><x>top</x></r>").DocumentElement, "x"));
             // every element stays in the IPL namespace
             Assert.All(ipl.getDocument().SelectNodes("//*").Cast<XmlNode>(), n => Assert.Equal("http://flights.example/ipl/1.0", n.NamespaceURI));
         }
@@ -136,7 +155,7 @@ namespace Tests
             Assert.Equal("10:07 - ", links[1].InnerText);
             var imgs = html.SelectNodes("//h:img", ns).Cast<XmlElement>().ToList();
             Assert.Equal("javascript:location.href='IGCREPLAY.html?EVENT2?Photo';", imgs[0].GetAttribute("onclick"));
-            Assert.Equal("a_high.b.jpg", imgs[2].GetAttribute("src"));
+            Assert.Equal("a.b_high.jpg", imgs[2].GetAttribute("src"));
             Assert.Equal(24, html.SelectNodes("//h:option", ns).Count);
             Assert.Equal("initUtc(2)", html.SelectSingleNode("//h:body", ns).Attributes["onload"].Value);
             Assert.Equal("&Uuml;ber den Alpen", html.SelectSingleNode("//h:title", ns).InnerText);

@@ -39,8 +39,8 @@ namespace UtilLib
 		double a = Math.Sin(lat1) * Math.Sin(lat2);
 		double b = Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(lon1 - lon2);
 		// Spherical law of cosines, so the result is the central angle in radians. Points that are
-		// close but not identical can still give NaN when rounding makes a+b exceed 1.
-		return Math.Acos(a+b);
+		// close but not identical can make a+b exceed 1 by rounding, so it is capped at 1.
+		return Math.Acos(Math.Min(a+b, 1.0));
 	}
 
 	/** Helper: Kurswert aus der aktuellen und letzten Position

@@ -32,8 +32,8 @@ namespace UtilLib
   /// <returns> <code>true</code>  if successful, else  <code>false</code> </returns>
     public bool setSize(int size)
     {
-      // is size to power of two
-      if ((size & (size-1)) != 0)
+      // is size to power of two; 1 and 2 are too small for the fixed first two stages
+      if ((size & (size-1)) != 0 || size == 1 || size == 2)
       {
 			System.Console.Out.WriteLine("size must be power of two!");
 			return false;

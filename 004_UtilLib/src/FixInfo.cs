@@ -70,8 +70,9 @@ namespace UtilLib
 
 
     /// <summary>
-    /// Component-wise sum, for example for averaging. Only position, altitudes and kurs are carried
-    /// over, and every other field stays at its default.
+    /// Component-wise sum, for example to move a fix by a difference. Only position, altitudes and
+    /// kurs are carried over, and every other field stays at its default. The kurs is normalized, so
+    /// a sum of headings does not suit averaging.
     /// </summary>
     public FixInfo add(FixInfo addFix)
     {

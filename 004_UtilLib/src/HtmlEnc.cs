@@ -14,8 +14,10 @@ namespace UtilLib
     /// <returns>Der Ausgangsstring</returns>
     public static string toHtml(string inString)
     {
-      // The input must not be null. Entities that are already present are not re-escaped.
-      string outString = inString.Replace("Ö", "&Ouml;");
+      // The input must not be null. Markup characters are escaped first, so the text shows as
+      // written and adds no markup of its own.
+      string outString = inString.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+      outString = outString.Replace("Ö", "&Ouml;");
       outString = outString.Replace("ö", "&ouml;");
       outString = outString.Replace("ä", "&auml;");
       outString = outString.Replace("Ä", "&Auml;");
@@ -53,10 +55,10 @@ namespace UtilLib
     /// <returns>Der Ausgangsstring</returns>
     public static string fixUTF8(string inString)
     {
-      // &amp; is decoded before &lt; and &gt;, so "&amp;lt;" ends up as "<" instead of "&lt;".
-      string outString = inString.Replace("&amp;", "&");
-      outString = outString.Replace("&lt;", "<");
+      // &amp; is decoded after &lt; and &gt;, so "&amp;lt;" ends up as "&lt;" and not as "<".
+      string outString = inString.Replace("&lt;", "<");
       outString = outString.Replace("&gt;", ">");
+      outString = outString.Replace("&amp;", "&");
       return outString;
     }
   }

@@ -590,13 +590,13 @@ namespace UtilLib {
 				double tmpAlt = 0.0;
 				// if pressure height is 0, compute dist with altitude over ground
 				// pressure might be 0 because sensor may be occasionally erroneous
-				if((nextFix.pressAlt>0) && (fix.pressAlt>0) ) {
-					tmpAlt = nextFix.pressAlt - fix.pressAlt;
+				if((nextFix.pressAlt>0) && (lastFix.pressAlt>0) ) {
+					tmpAlt = nextFix.pressAlt - lastFix.pressAlt;
 				} else {
-					tmpAlt = nextFix.elipsAlt - fix.elipsAlt;
+					tmpAlt = nextFix.elipsAlt - lastFix.elipsAlt;
 				}
-				// The horizontal distance is combined with the height change into a 3D distance.
-				// Pressure altitude is used only when both fixes have it.
+				// The horizontal distance is combined with the height change over the same two
+				// intervals into a 3D distance. Pressure altitude is used only when both fixes have it.
 				dist = Math.Sqrt(dist*dist+tmpAlt*tmpAlt);
 				// Berechnung des Winkels mit kartesischen Koordinaten wäre einfacher
 				double newKurs = nextFix.kurs;
@@ -835,9 +835,11 @@ namespace UtilLib {
 				value=record.Substring(5, i-5);
 				dataSrc = record.Substring(i+1, (length-i-1));
 				res=value + " = " + dataSrc;
-			} else if(key.Equals("DTE")) {
-				// DTE is ddmmyy. Years below 50 are read as 20yy, the rest as 19yy.
-				string date = record.Substring(5, length-5);
+			}
+			if(key.Equals("DTE")) {
+				// DTE is ddmmyy, after the colon in the labelled form "HFDTEDATE:ddmmyy,nn". Years
+				// below 50 are read as 20yy, the rest as 19yy.
+				string date = i>0 ? dataSrc : record.Substring(5, length-5);
 				string nextDay = ".20";
 				int year = (int) decimal.Parse(date.Substring(4,2));
 				if(year<50) {
@@ -855,6 +857,7 @@ namespace UtilLib {
                 this.isDateParsed = true;
                 Console.Out.WriteLine("parseHRecord: igcDate: " + igcDate);
                 res = "Datum: " + strDate;
+                dataSrc = strDate;
 			}
 			if(key.Equals("PLT")) {
 				strPilot = dataSrc;

@@ -150,9 +150,8 @@ namespace UtilLib
                     cats += node.InnerText + ";";
                 }
             }
-            // Removes the trailing separator. The check is > 1, so a single empty category leaves
-            // ";" in place.
-            if(cats.Length > 1) cats = cats.Substring(0, cats.Length - 1);
+            // Removes the trailing separator, also after a single empty category.
+            if(cats.Length > 0) cats = cats.Substring(0, cats.Length - 1);
             return cats;
 
         }
@@ -171,8 +170,8 @@ namespace UtilLib
                     locs += node.InnerText + ";";
                 }
             }
-            // Same trimming as getCats: a lone empty location stays as ";".
-            if (locs.Length > 1) locs = locs.Substring(0, locs.Length - 1);
+            // Same trimming as getCats.
+            if (locs.Length > 0) locs = locs.Substring(0, locs.Length - 1);
             return locs;
         }
 

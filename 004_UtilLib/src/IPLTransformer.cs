@@ -65,7 +65,7 @@ namespace UtilLib
             String fullComment = ipl.getFullComment();
             String title = ipl.getTitle();
 
-            String outString = "<b>" + date + " " + title + " </b><br/>" + "(von " + auth + ")<br/>" + fullComment;
+            String outString = "<b>" + HtmlEnc.toHtml(date + " " + title) + " </b><br/>" + "(von " + HtmlEnc.toHtml(auth) + ")<br/>" + HtmlEnc.toHtml(fullComment);
             
             XmlElement tr = this.htmldoc.CreateElement("tr", htmluri);
             tr.SetAttribute("class", "annoheader");
@@ -73,9 +73,10 @@ namespace UtilLib
             td2.SetAttribute("colspan", "2");
             XmlElement div = this.htmldoc.CreateElement("div", htmluri);
             div.SetAttribute("class", "annoheader");
-            // Assigning InnerText escapes markup, so the tags built into outString show as literal
-            // text and are not turned into elements.
-            div.InnerText = HtmlEnc.toHtml(outString);
+            // Only the user's texts are encoded, so the tags built into outString stay tags. InnerText
+            // escapes them in the document; saveAFlight's XMLHelper.correctUTF8 turns them back in
+            // the written page.
+            div.InnerText = outString;
             td2.AppendChild(div);
             td2.AppendChild(this.genUtcSelect());
             tr.AppendChild(td2);
@@ -110,10 +111,10 @@ namespace UtilLib
                 
                 if(item.type.Equals("Photo")){
                     
-                    // The extension starts at the first '.' in the uri, so "a.b.jpg" becomes
-                    // "a_high.b.jpg". A uri with no '.' makes Substring throw.
-                    String ext = item.uri.Substring(item.uri.IndexOf('.'));
-                    String fsource = item.uri.Substring(0,item.uri.IndexOf('.'))+"_high"+ext;
+                    // The extension is the file name's last one, as AFBThread names the copy:
+                    // "a.b.jpg" becomes "a.b_high.jpg", and "a" becomes "a_high".
+                    String ext = Path.GetExtension(item.uri);
+                    String fsource = item.uri.Substring(0,item.uri.Length-ext.Length)+"_high"+ext;
                     
                     XmlElement img = this.htmldoc.CreateElement("img", htmluri);
                     img.SetAttribute("class", "igcico");

@@ -64,17 +64,21 @@ namespace UtilLib{
         /// </summary>
         public void close(String destFileName){
             this.ggr.Save();
-            this.renderImg.Save(destFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
-            this.fontT.Dispose();
-            this.fontP.Dispose();
-            this.brush.Dispose();
-            this.renderImg.Dispose();
-            this.ggr.Dispose();
+            try {
+                this.renderImg.Save(destFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+            } finally {
+                this.fontT.Dispose();
+                this.fontP.Dispose();
+                this.brush.Dispose();
+                this.renderImg.Dispose();
+                this.ggr.Dispose();
+            }
         }
         
         /// <summary>
         /// Scales down to fit within maxWidth x maxHeight and keeps the aspect ratio. Images that
-        /// already fit are written out unchanged in their original format.
+        /// already fit are written out unchanged in their original format. Both images are disposed,
+        /// so the input file is not kept open.
         /// </summary>
         public static void resizeImg(String inFile, String outFile, int maxWidth, int maxHeight){
             Image image = Image.FromFile(inFile);
@@ -95,7 +99,12 @@ namespace UtilLib{
             else {
               newimage = image;
             }
-            newimage.Save(outFile, format);
+            try {
+              newimage.Save(outFile, format);
+            } finally {
+              newimage.Dispose();
+              image.Dispose();
+            }
         }
     }
 }

@@ -122,6 +122,8 @@ namespace UtilLib
 				if(nodeList.Item(i).Name.Equals(nodeName)){
 					return nodeList.Item(i);
 				}
+			}
+			for(int i=0;i<nodeList.Count;i++){
 				XmlNode retNode=getFirstNodeByName(nodeList.Item(i),nodeName);
 				if(retNode!=null){
 					return retNode;

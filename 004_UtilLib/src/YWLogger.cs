@@ -22,12 +22,13 @@ namespace UtilLib
         {//2 Stackframes vor
             string datestr=DateTime.Now.ToString(dateTimeFormat);
             // Frame 0 is this method and frame 1 its caller. Frame 2 is the method that called the
-            // logging wrapper, so a direct call reports the caller's caller.
+            // logging wrapper, so a direct call reports the caller's caller. A call from an entry
+            // method has no such frame, and method and class stay empty.
             StackFrame frame = new StackFrame(2);
 			MethodBase m = frame.GetMethod();
 			
-  			string method = m.Name;
-  			string name =   m.ReflectedType.Name;  			
+  			string method = m?.Name;
+  			string name =   m?.ReflectedType?.Name;  			
   			
             base.WriteLine(format(datestr,name, method, value ));
         }
