@@ -30,9 +30,9 @@ namespace Tests
             return Ui.Get<TreeView>(form, "treeView1");
         }
 
-        static string Photo(string dir, int w, int h)
+        static string Photo(string dir, int w, int h, string name = "photo.png")
         {
-            string file = Path.Combine(dir, "photo.png");
+            string file = Path.Combine(dir, name);
             using (var bmp = new Bitmap(w, h)) bmp.Save(file, ImageFormat.Png);
             return file;
         }
@@ -115,9 +115,14 @@ namespace Tests
                 Ui.Get<TextBox>(form, "textKommentar").Text = "a<b & c";
                 Ui.Call(form, "setImageData", Photo(Ui.TempDir(), 1600, 1200));
                 Ui.Click(form, "buttonUpdate_Click");
+                Tree(form).SelectedNode = Tree(form).Nodes[2];
+                Ui.Call(form, "setImageData", Photo(Ui.TempDir(), 40, 30, "my%20photo.png"));
+                Ui.Click(form, "buttonUpdate_Click");
                 Save(form, dir);
                 Assert.False(form.dirtyForm);
             }
+            Assert.True(File.Exists(Path.Combine(dir, "my photo.png")));
+            Assert.True(File.Exists(Path.Combine(dir, "my photo_high.png")));
             foreach (string f in new[] { "flight.ipl", "flight.html", "flight.igc", "anf.css", "anfweb.css", "IGCREPLAY.html", "camera.gif", "browser.gif", "utcscript.js" })
                 Assert.True(File.Exists(Path.Combine(dir, f)), f);
             using (var small = Image.FromFile(Path.Combine(dir, "photo.png")))
@@ -163,6 +168,36 @@ namespace Tests
                 Tree(form).SelectedNode = Tree(form).Nodes[2];
                 Assert.Equal(photo, Ui.Get<TextBox>(form, "textBildPath").Text);
                 Assert.False(form.dirtyForm);
+            }
+        }
+
+        [Fact]
+        public void NotesAddedToAnEmptyFlightAndEditedNotesAskBeforeClosing()
+        {
+            string empty = Ui.TempDir(), one = Ui.TempDir();
+            using (var form = NewFromIgc())
+            {
+                for (int i = 0; i < 5; i++) Ui.Click(form, "buttonDelete_Click");
+                Save(form, empty);
+            }
+            using (var form = Start("-ANF", Path.Combine(empty, "flight.ipl")))
+            {
+                Assert.Empty(form.annotations);
+                Assert.Equal("No Annotation Text added", Ui.Answer("OK", () => Ui.Click(form, "buttonAdd_Click")).Single());
+                Assert.Empty(form.annotations);
+                Ui.Get<TextBox>(form, "textKommentar").Text = "First note";
+                Ui.Click(form, "buttonAdd_Click");
+                Assert.Equal("First note", ((IPLInfo)form.annotations.Cast<IPLInfo>().Single()).comment);
+                Assert.True(form.dirtyForm);
+                Save(form, one);
+            }
+            using (var form = Start("-ANF", Path.Combine(one, "flight.ipl")))
+            {
+                Assert.False(form.dirtyForm);
+                Ui.Get<TextBox>(form, "textKommentar").Text = "Changed note";
+                Assert.Single(Ui.Answer("Cancel", form.Close));
+                Assert.False(form.IsDisposed);
+                Ui.Answer("OK", form.Close);
             }
         }
 

@@ -120,7 +120,7 @@ namespace AFBuilder
             if (fName == null) return;
             FileInfo file = new FileInfo(fName);
             igcfile = file.FullName;
-            textIGC.Text = file.Name.Substring(0, file.Name.IndexOf(".igc"));
+            textIGC.Text = file.Name.Substring(0, file.Name.ToLower().IndexOf(".igc"));
             toolTip1.SetToolTip(textIGC, igcfile);
         }
 
@@ -131,9 +131,13 @@ namespace AFBuilder
         {
             if (textKommentar.Text == null ||
                 textKommentar.Text.Equals(""))
+            {
                 MessageBox.Show("No Annotation Text added");
+                return;
+            }
             index++;
             annotations.Insert(index, iplFromScreen());
+            dirtyForm = true;
             buildTree();
         }
 
@@ -148,6 +152,7 @@ namespace AFBuilder
             annotations[index] = iplFromScreen();
             treeView1.Nodes[index].Text = treeText((IPLInfo)annotations[index]);
             dirtyAnno = false;
+            dirtyForm = true;
         }
 
         /// <summary>
@@ -160,6 +165,7 @@ namespace AFBuilder
             // This steps back to the previous annotation. buildTree turns -1 into 0 when items
             // remain.
             index--;
+            dirtyForm = true;
             buildTree();
         }
 
@@ -365,8 +371,8 @@ namespace AFBuilder
             textFullComment.Text = ipl.getFullComment();
             textIGC.Text = ipl.getIgcAttribute("Url");
             igcfile = ipl.getIgcAttribute("Source");
-            // Double separators in the stored category list are removed before it is shown.
-            textBoxCats.Text = ipl.getCats().Replace(";;","");
+            // Double separators in the stored category list become single ones before it is shown.
+            textBoxCats.Text = ipl.getCats().Replace(";;",";");
             textAutor.Text = ipl.getAuthor();
             textDatum.Text = ipl.getDate();
             // When the document has no Source attribute, the Url value is used as the igc path.
@@ -376,8 +382,9 @@ namespace AFBuilder
             
             toolTip1.SetToolTip(textIGC, igcfile);
 
-            // buildTree selects this first annotation and fills the editor from it.
-            index = 0;
+            // buildTree selects this first annotation and fills the editor from it; with no
+            // annotations the index stays -1, so Add inserts at 0.
+            index = Math.Min(0, annotations.Count - 1);
             dirtyForm = false;
             dirtyAnno = false;
 
@@ -538,8 +545,9 @@ namespace AFBuilder
         /// </summary>
         private bool formDirtyCheck()
         {
-            // The question is asked only when the header or the order changed. Answering OK
-            // discards those changes.
+            // A pending edit of the shown annotation is written back first, so it counts too. The
+            // question is asked only when something changed. Answering OK discards those changes.
+            buttonUpdate_Click(null, null); // save current annotation, if dirty
             if (dirtyForm && MessageBox.Show("Unsaved changes ! Continue anyway ?", "Annotated Flights",
                                              MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 return false;
@@ -656,8 +664,11 @@ namespace AFBuilder
                     FileInfo fi = new FileInfo(file);
                     textBildPath.Text = fi.FullName;
                     textBild.Text = fi.Name;
-                    // The file is loaded both for the preview and to check that it exists.
+                    // The file is loaded both for the preview and to check that it exists. The
+                    // previous preview image is disposed once replaced.
+                    Image old = pbxPreview.Image;
                     pbxPreview.Image = Image.FromFile(file);
+                    if (old != null) old.Dispose();
                 }
                 catch (Exception ex)
                 {

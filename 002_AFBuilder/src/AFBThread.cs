@@ -97,12 +97,13 @@ namespace AFBuilder
 		private string copyImageFile(string source, string dest)
 		{
 			string ret = "OK";
-			// The "_high" copy keeps the extension: "img/a.jpg" becomes "img/a_high.jpg". A dest
-			// without '.' makes LastIndexOf return -1 and Substring throws outside the try block.
-			string dest2 = dest.Substring(0, dest.LastIndexOf('.'))+
-				"_high"+dest.Substring(dest.LastIndexOf('.'));
-			// Only the high copy gets "%20" turned back into spaces; the small copy is written to
-			// dest as given.
+			// Both copies get "%20" turned back into spaces, as the page's decoded links name them.
+			dest = dest.Replace("%20", " ");
+			// The "_high" copy keeps the extension: "img/a.jpg" becomes "img/a_high.jpg", and
+			// "img/a" becomes "img/a_high".
+			string ext = Path.GetExtension(dest);
+			string dest2 = dest.Substring(0, dest.Length - ext.Length)+
+				"_high"+ext;
 			dest2 = dest2.Replace("%20", " ");
 			try
 			{
