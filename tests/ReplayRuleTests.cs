@@ -62,24 +62,32 @@ namespace Tests
         public void OptimizerFindsTheFaiTriangleOfATriangleFlight()
         {
             var corners = new[] { new[] { 47.0, 8.0 }, new[] { 47.0, 8.27 }, new[] { 47.165, 8.135 } };
-            var fixes = new ArrayList();
-            DateTime t = new DateTime(2026, 6, 1, 10, 0, 0);
-            for (int leg = 0; leg < 3; leg++)
+            // 297 fixes are searched at once; 450 first in a coarse pass whose corners are already the best
+            foreach (int perLeg in new[] { 99, 150 })
             {
-                double[] from = corners[leg], to = corners[(leg + 1) % 3];
-                for (int i = 0; i < 99; i++)
+                var fixes = new ArrayList();
+                DateTime t = new DateTime(2026, 6, 1, 10, 0, 0);
+                for (int leg = 0; leg < 3; leg++)
                 {
-                    double f = i / 99.0;
-                    var fix = new FixInfo((decimal)(from[0] + f * (to[0] - from[0])), (decimal)(from[1] + f * (to[1] - from[1])), 1000, 1000);
-                    fix.date = t = t.AddSeconds(10);
-                    fixes.Add(fix);
+                    double[] from = corners[leg], to = corners[(leg + 1) % 3];
+                    for (int i = 0; i < perLeg; i++)
+                    {
+                        double f = (double)i / perLeg;
+                        var fix = new FixInfo((decimal)(from[0] + f * (to[0] - from[0])), (decimal)(from[1] + f * (to[1] - from[1])), 1000, 1000);
+                        fix.date = t = t.AddSeconds(10);
+                        fixes.Add(fix);
+                    }
                 }
+                ArrayList tri = new PathOptimizer(fixes, true).processFAI();
+                int[] legs = tri.Cast<FixInfo>().Select(f => f.varPath).ToArray();
+                Assert.True(FAIHelper.isFAI3EckInt(legs[0], legs[1], legs[2]));
+                Assert.InRange(legs.Sum(), 61000, 63000);
             }
-            ArrayList tri = new PathOptimizer(fixes, true).processFAI();
-            int[] legs = tri.Cast<FixInfo>().Select(f => f.varPath).ToArray();
-            Assert.True(FAIHelper.isFAI3EckInt(legs[0], legs[1], legs[2]));
-            Assert.InRange(legs.Sum(), 61000, 63000);
             Assert.False(FAIHelper.isFAI3EckInt(10000, 10000, 1000));
+            // a logger standing still but for one hop: no triangle, and no division by a zero step
+            var still = new ArrayList();
+            for (int i = 0; i < 290; i++) still.Add(new FixInfo(i < 145 ? 47.0m : 47.002m, 8.0m, 1000, 1000));
+            Assert.Equal(3, new PathOptimizer(still, true).processFAI().Count);
         }
 
         [Fact]
@@ -110,6 +118,9 @@ namespace Tests
                 Assert.False(velo.RangeEnabled);
                 Assert.Equal("+++", Units.Instance.getLDAsString(71));
                 Assert.Equal("+++", Units.Instance.getLDAsString(-3));
+                Units.Instance.toggleUnitSet();
+                Assert.Equal(0, Units.Instance.UnitIndex);
+                Assert.Equal(1000.0, Units.Instance.getAlti(1000.0), 2);
             }
             finally
             {

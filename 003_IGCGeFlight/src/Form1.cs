@@ -114,7 +114,7 @@ namespace IGCGeFlight
         /// Runs m on the UI thread; from another thread it is queued and the caller goes on
         /// (dropped once the window is gone).
         /// </summary>
-        private void onUi(MethodInvoker m)
+        internal void onUi(MethodInvoker m)
         {
             if (!InvokeRequired) m();
             else if (IsHandleCreated && !IsDisposed) BeginInvoke(m);

@@ -119,7 +119,7 @@ namespace IGCGeFlight
                         form1.setThreadNoPic();
                     }
 
-                    form1.webAnnotated.Navigate(urlAddr);
+                    form1.onUi(delegate { form1.webAnnotated.Navigate(urlAddr); });
 
                     oldAnchor = iplInfo.anchor;
                 }
@@ -179,6 +179,7 @@ namespace IGCGeFlight
                         Console.Out.WriteLine("NMEA write failed: \n" + e.Message);
                         MessageBox.Show("NMEA write failed: \n" + e.Message);
                         form1.switchOffSerial = true;
+                        Serial.Instance.closePort();
                         return;
                     }
                 }
@@ -214,8 +215,7 @@ namespace IGCGeFlight
 
 
                 int j = 0;
-                // Polls at most 19 times, about 19 s. j reaches 20 only when the loop times out,
-                // but j of 19 also means a late successful check, which is treated as timeout too.
+                // Polls at most 19 times, about 19 s. j reaches 20 only when the loop times out.
                 while (++j < 20)
                 {
                     if (form1.geInst.isOnline())
@@ -225,7 +225,7 @@ namespace IGCGeFlight
                     Thread.Sleep(1000);
                 }
 
-                if (j >= 19)
+                if (j >= 20)
                 {
                     Console.Out.WriteLine("GELAYERS: Waited to long for GE. Quit now");
                     return;
@@ -294,8 +294,9 @@ namespace IGCGeFlight
                 Console.Out.WriteLine("GELAYERS: THREAD will be closed now");
 
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Console.Out.WriteLine("GELAYERS: Exception " + e.Message);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace IGCGeFlight
         public string PATH_PHOTO;
 
         private GoogleEarthApi gE;
-        private StringBuilder infotext;
+        private StringBuilder infotext = new StringBuilder();
         private System.Collections.ArrayList photos = new System.Collections.ArrayList();
 
 

@@ -250,6 +250,10 @@ namespace IGCGeFlight
             Console.Out.WriteLine("GoogleEarth.quit: Enter Quit");
 
             int c = 0;
+            // The camera move and the handle look-up fail once the viewer is gone, so they are
+            // inside the try and the registry is restored all the same.
+            try
+            {
             setCamera(45.0, 12.0, 11000000, 0.0, 0.0, 5.0);
             Utils.wait(1000);
 
@@ -258,8 +262,6 @@ namespace IGCGeFlight
             // queried once the viewer is gone.
             int mainhwnd = this.iGeApp.GetMainHwnd();
 
-            try
-            {
                 PostMessage(mainhwnd, WM_QUIT, 0, 0);
                 if (version < 5.1M)
                 {

@@ -155,7 +155,7 @@ namespace IGCGeFlight
 
         /// <summary>
         /// Only runs when initRegistry saved the original values, so real user settings are never
-        /// overwritten with defaults. The tip setting is read but not written back.
+        /// overwritten with defaults.
         /// </summary>
         public void restoreRegistry()
         {
@@ -169,6 +169,7 @@ namespace IGCGeFlight
             key.SetValue("wasFullScreen", isInitialFullScreen ? "true" : "false", RegistryValueKind.String);
             key.SetValue("shown_LeftPanel", isInitialLeftSplitt ? "true" : "false", RegistryValueKind.String);
             key.SetValue("shown_WebWindowFrame", isInitialWebBrowser ? "true" : "false", RegistryValueKind.String);
+            key.SetValue("enableTips", isInitialTipEnabled ? "true" : "false", RegistryValueKind.String);
 
             key.SetValue("lastLeft",googleWinRec.Left, RegistryValueKind.DWord);
             key.SetValue("lastTop", googleWinRec.Top, RegistryValueKind.DWord);
@@ -231,6 +232,7 @@ namespace IGCGeFlight
                 key2 = key2.OpenSubKey("Software\\Google\\Google Earth Plus", true);
 
                 installLocation = key2.GetValue("InstallLocation", "").ToString();
+                key2.Close();
                 Console.Out.WriteLine("GE Install Location: " + installLocation);
 
             }
@@ -247,6 +249,7 @@ namespace IGCGeFlight
                 key2 = key2.OpenSubKey("Software\\Google\\Google Earth Plus\\autoupdate", true);
 
                 appPath = key2.GetValue("AppPath", "").ToString();
+                key2.Close();
                 Console.Out.WriteLine("GE App Path: " + appPath);
 
             }

@@ -193,6 +193,8 @@ namespace IGCGeFlight
 			catch(Exception e)
 			{
 				Console.Out.WriteLine("KmlKatalogReader - Fehler bei Katalog Parsing: " + e.Message);
+				// As for an unsorted catalogue, nothing of it is used.
+				katcounter = 0;
 			}
 			
 		}

@@ -72,7 +72,7 @@ namespace IGCGeFlight
 		public decimal getnumericVersion() 
 		{
 			if (m_ge == null) return (decimal)6.0;
-			return Decimal.Parse(m_ge.getApiVersion());
+			return Decimal.Parse(m_ge.getApiVersion(), System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public bool isOnline() 
@@ -156,8 +156,13 @@ namespace IGCGeFlight
 				IKmlObject ko=ol.item(i);
 				IKmlFeature ef=(IKmlFeature)ko;
 				if (ef.getName().Equals(name)) return ef ;
-				ef=getFeatureFromContainer((IKmlContainer)ko,name);
-				if (ef!=null) return ef;
+				// Only folders and documents are searched further, as in getFeatureFromContainer.
+				String type=ko.getType();
+				if (type=="KmlDocument" || type=="KmlFolder")
+				{
+					ef=getFeatureFromContainer((IKmlContainer)ko,name);
+					if (ef!=null) return ef;
+				}
 			}			
 			return null;		
 		}

@@ -190,9 +190,9 @@ namespace IGCGeFlight
         //Scripting
         public void loadKml(String kml,String defname)
         {              
-            // cut dirname
-            defname = defname.Substring(0,defname.IndexOf("."));
+            // cut dirname; the extension is the part after the file name's last dot, if any
             int i2 = defname.LastIndexOf("\\");
+            if (defname.LastIndexOf(".") > i2) defname = defname.Substring(0,defname.LastIndexOf("."));
             defname = defname.Substring(i2+1, defname.Length-i2-1);
             if (defname.Length > 15)
             {
@@ -401,7 +401,7 @@ namespace IGCGeFlight
             if (strLayer.Equals("TEMP"))
             {
                 Object[] args = new Object[1];
-                // Node names hold 1-based counters; the root "1" maps to -1 and is skipped.
+                // Node names hold 1-based counters; the root "0" maps to -1 and is skipped.
                 int i = int.Parse(node.Name)-1;
                 if (i < 0) return;
                 args[0] = i;

@@ -41,6 +41,11 @@ namespace IGCGeFlight
 				this.buildDistanceMatrix(150);
 				this.computeMax(coordinates2.Count, true);
 				this.searchFai3Eck(coordinates2.Count);
+				// The coarse indices are scaled back to positions in the full track, which the
+				// later passes keep when they find no longer triangle.
+				faimem[1] = faimem[1]*ratio;
+				faimem[2] = faimem[2]*ratio;
+				faimem[3] = faimem[3]*ratio;
 				// The coarse sample is cleared because buildDistanceMatrix appends to
 				// coordinates2.
 				this.coordinates2 = new System.Collections.ArrayList();
@@ -64,6 +69,10 @@ namespace IGCGeFlight
 			else
 			{
 				buildDistanceMatrix(DIMGUESS);
+				// The corners found so far are taken into sample units, as the scaling below expects.
+				faimem[1] = faimem[1]/ratio;
+				faimem[2] = faimem[2]/ratio;
+				faimem[3] = faimem[3]/ratio;
 				this.computeMax(coordinates2.Count, true);
 				this.searchFai3Eck(coordinates2.Count);
 
@@ -118,6 +127,7 @@ namespace IGCGeFlight
 						// step moves at most maxdistance. For example, a 3000 shortfall at 500 per
 						// fix skips 6 fixes.
 						k = k+((min-distkl)/maxdistance);
+						continue;
 					}
 					
 					for (int j = k+1; j < max; j++)
@@ -244,6 +254,8 @@ namespace IGCGeFlight
 				maxdistance = 3*avgdelta;
 				Console.Out.WriteLine("GPSAUSFALL");
 			}
+			// At least 1, so the skip steps can divide by it on a mostly stationary track.
+			maxdistance = Math.Max(maxdistance, 1);
 		}	
 		
 		int distanceIGC(int i, int j)

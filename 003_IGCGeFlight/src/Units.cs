@@ -78,7 +78,7 @@ namespace IGCGeFlight {
         }
         
         public void toggleUnitSet() {
-        	unitIndex = (unitIndex+1)%3;
+        	UnitIndex = (unitIndex+1)%3;
         }
         
         public String UnitVario {

@@ -89,8 +89,8 @@ namespace IGCGeFlight
 
 
 			// True only when the URL ends in ".igc", e.g. ".../flight.igc" but not
-			// ".../flight.igc?x".
-			if(url.IndexOf(".igc") > 0 && url.IndexOf(".igc")==(url.Length-4))
+			// ".../flight.igc?x", and a main window is there to load the flight.
+			if(form1 != null && url.LastIndexOf(".igc") > 0 && url.LastIndexOf(".igc")==(url.Length-4))
 			{
 				Cursor.Current=Cursors.AppStarting;
 
@@ -100,7 +100,7 @@ namespace IGCGeFlight
 				string errorstring;
 
 				//*************************************** GET IGC 
-				string igcurl = url.Substring(0, url.IndexOf(".igc"));
+				string igcurl = url.Substring(0, url.LastIndexOf(".igc"));
 
 				// Companion files share the base name: "a.igc" gives "a.html", "a.html#EVENT1" and
 				// "a.ipl".

@@ -128,6 +128,8 @@ namespace IGCGeFlight
 				}
 
 			}
+			// A range that ends while circling keeps its open segment.
+			if(haveWind) this.windsegments.Add(currentSegment);
 
 		}
 
