@@ -104,7 +104,6 @@ namespace AFBuilder
 			string ext = Path.GetExtension(dest);
 			string dest2 = dest.Substring(0, dest.Length - ext.Length)+
 				"_high"+ext;
-			dest2 = dest2.Replace("%20", " ");
 			try
 			{
 				FileInfo fiSource = new FileInfo(source);

@@ -192,7 +192,8 @@ namespace IGCGeFlight
         {              
             // cut dirname; the extension is the part after the file name's last dot, if any
             int i2 = defname.LastIndexOf("\\");
-            if (defname.LastIndexOf(".") > i2) defname = defname.Substring(0,defname.LastIndexOf("."));
+            int i1 = defname.LastIndexOf(".");
+            if (i1 > i2) defname = defname.Substring(0,i1);
             defname = defname.Substring(i2+1, defname.Length-i2-1);
             if (defname.Length > 15)
             {
