@@ -146,9 +146,9 @@ namespace UtilLib
 			int ev25 = sumS/4;
 			int ev45 = (sumS*45)/100;
 			// kein Schenkel größer 45% der Strecke, Schenkel aber min. 25% der Strecke
-			if(s1<ev25 || s1>ev45) return false;;
-			if(s2<ev25 || s2>ev45) return false;;
-			if(s3<ev25 || s3>ev45) return false;;
+			if(s1<ev25 || s1>ev45) return false;
+			if(s2<ev25 || s2>ev45) return false;
+			if(s3<ev25 || s3>ev45) return false;
 		}
 		return true;
 	}

@@ -76,7 +76,7 @@ namespace UtilLib
 			{
 				// Counter ticks divided by ticks per second gives seconds. Before Stop is called,
 				// stopTime is 0 or a stale value, so the result is meaningless.
-				return (double)(stopTime - startTime) / (double) freq;
+				return (double)(stopTime - startTime) / freq;
 			}
 		}
 		#endregion

@@ -94,7 +94,7 @@ namespace UtilLib {
 			  }
 			  int dist;
 			  foreach(FixInfo fi in this.coordinates) {
-			 	dist = (int) FAIHelper.distanceF1(lat,(double) fi.lat,lon,(double) fi.lon);
+			 	dist = FAIHelper.distanceF1(lat,(double) fi.lat,lon,(double) fi.lon);
 			 	if(dist<minDistance) {
 			 		minDistance = dist;
 			 		nearestFix = fi;
@@ -291,9 +291,6 @@ namespace UtilLib {
 			// dann ist vermutlich die Erkennung von Start und
 			// Landung nicht gut
 			
-			int ticksec = 10000000;
-			
-			
 			int count = coordinates.Count;
 			this.start = 0;
 
@@ -352,7 +349,6 @@ namespace UtilLib {
 			this.startDate = ((FixInfo) this.coordinates[start]).date;
 			this.endDate = ((FixInfo) this.coordinates[end]).date;
 			
-			count = coordinates.Count;
 			long duration = (this.endDate.Ticks-this.startDate.Ticks) / ticksec;
 			double secPerFix= duration*1.0/(end-start);
 			int circleTime = 50;
@@ -517,7 +513,7 @@ namespace UtilLib {
 					FixInfo fix2 = (FixInfo) this.coordinates[i+1];
 					TimeSpan ts = fix2.date-fix.date;
 
-					double deltaT = (double) ts.TotalMilliseconds/1000;
+					double deltaT = ts.TotalMilliseconds/1000;
 					double deltaV1 = ((FixInfo) this.coordinates[i+1]).velocity - 
 							((FixInfo) this.coordinates[i]).velocity;
 					double deltaV2 = ((FixInfo) this.coordinates[i+1]).velocity - 
@@ -605,8 +601,8 @@ namespace UtilLib {
 				TimeSpan time2 = nextFix.date - fix.date;
 				double deltaK = FAIHelper.deltaHeading(kurs, newKurs);
 
-				double deltaT = (double) time.TotalMilliseconds/1000; // Umrechnung in Sekunden aus 10.000 ticks
-				double deltaT2 = (double) time2.TotalMilliseconds/1000;
+				double deltaT = time.TotalMilliseconds/1000; // Umrechnung in Sekunden aus 10.000 ticks
+				double deltaT2 = time2.TotalMilliseconds/1000;
 				// The heading change in radians, capped at π. The small offset avoids 0/0 in the
 				// factor when the heading stays the same.
 				double winkel = Math.Min(Math.Abs(deltaK  * Math.PI / 180.0 ), Math.PI) + 0.00001; 
@@ -664,8 +660,8 @@ namespace UtilLib {
 				TimeSpan time = nextFix.date - lastFix. date;
 				TimeSpan time2 = nextFix.date - fix.date;
 
-				double deltaT = (double) time.TotalMilliseconds/1000;
-				double deltaT2 = (double) time2.TotalMilliseconds/1000;
+				double deltaT = time.TotalMilliseconds/1000;
+				double deltaT2 = time2.TotalMilliseconds/1000;
 				if(deltaT>0.0) {
 					fix.vario = delta1 / deltaT;
 					fix.varioD1 = delta2 / deltaT2;
@@ -734,23 +730,20 @@ namespace UtilLib {
 			string deg2 = record.Substring(15,3);
 			string dec2 = record.Substring(18,5);
 			string we = record.Substring(23,1);
-			/// Validation of GPS-connection
-			string altValidity = record.Substring(24,1);
 			string pressAlt = record.Substring(25,5);
 			string elipsAlt = record.Substring(30,5);
-			StringBuilder debug = new StringBuilder();
 			decimal	lat = 0.1m;
 			decimal lon = 0.1m;
 			double alt = 0.0;
-			int gpsAlt = 0;
+			int pressAltitude = 0;
 			try {
 				lat = decimal.Parse(deg1);
 				// Minutes are given with three decimals. Dividing by 60000 gives degrees, e.g.
 				// "12345" → 12.345 min → 0.20575°.
-				lat += decimal.Round(decimal.Parse(dec1) / decimal.Parse("60000"),5,MidpointRounding.AwayFromZero);
+				lat += decimal.Round(decimal.Parse(dec1) / 60000m,5,MidpointRounding.AwayFromZero);
 				lon = decimal.Parse(deg2);
-				lon += decimal.Round(decimal.Parse(dec2) / decimal.Parse("60000"),5,MidpointRounding.AwayFromZero);
-				gpsAlt = (int) decimal.Parse(pressAlt);
+				lon += decimal.Round(decimal.Parse(dec2) / 60000m,5,MidpointRounding.AwayFromZero);
+				pressAltitude = (int) decimal.Parse(pressAlt);
 			} catch (FormatException ef) {
 				Console.Out.WriteLine("parseBRecord Lesefehler at line " + record + "  " + ef.Message);
 				return;
@@ -772,13 +765,13 @@ namespace UtilLib {
 			if(validity.Equals("A")) {
 				// GPS altitude is read only for A fixes. V fixes keep 0 and are dropped when
 				// pressure altitude is also 0.
-				alt = (double) (double) decimal.Parse(elipsAlt);
-			} else if (validity.Equals("V") && gpsAlt==0) {
+				alt = (double) decimal.Parse(elipsAlt);
+			} else if (validity.Equals("V") && pressAltitude==0) {
 				Console.Out.WriteLine("IGCReader found 2D Fix with no PressAlt. Ignore. " + date.ToLongTimeString());
 				return;
 			}
 			
-			FixInfo fix = new FixInfo(lat, lon, gpsAlt, alt);
+			FixInfo fix = new FixInfo(lat, lon, pressAltitude, alt);
 			fix.setTime(hour, min, sec);
 			fix.date = date;
 			
@@ -840,15 +833,15 @@ namespace UtilLib {
 				// DTE is ddmmyy, after the colon in the labelled form "HFDTEDATE:ddmmyy,nn". Years
 				// below 50 are read as 20yy, the rest as 19yy.
 				string date = i>0 ? dataSrc : record.Substring(5, length-5);
-				string nextDay = ".20";
+				string century = ".20";
 				int year = (int) decimal.Parse(date.Substring(4,2));
 				if(year<50) {
 					year+=2000;
 				} else {
-					nextDay = ".19";
+					century = ".19";
 				}
 				string strDate = date.Substring(0,2) + "." + date.Substring(2,2) 
-							+ nextDay + date.Substring(4,2);
+							+ century + date.Substring(4,2);
 				string format = "dd.MM.yyyy";
 				Console.Out.WriteLine("parseHRecord: date: " + strDate);
 				IFormatProvider culture = new CultureInfo("de-DE", true);

@@ -142,8 +142,7 @@ namespace UtilLib
         /// </summary>
         public String getCats(){
             String cats = "";
-            XmlNode folder = this.headerNode;
-            foreach (XmlNode node in folder)
+            foreach (XmlNode node in this.headerNode)
             {
                 if (node.Name.Equals("Categorie"))
                 {
@@ -162,8 +161,7 @@ namespace UtilLib
         public String getLocs()
         {
             String locs = "";
-            XmlNode folder = this.headerNode;
-            foreach (XmlNode node in folder)
+            foreach (XmlNode node in this.headerNode)
             {
                 if (node.Name.Equals("Location"))
                 {
@@ -182,8 +180,7 @@ namespace UtilLib
         {
             // Assumes the header has a FullComment element, since InnerText is read directly from
             // the lookup result.
-            String folder = XMLHelper.getFirstNodeByName(this.headerNode, "FullComment").InnerText;
-            return folder;
+            return XMLHelper.getFirstNodeByName(this.headerNode, "FullComment").InnerText;
         }
 
         /// <summary>
@@ -191,8 +188,7 @@ namespace UtilLib
         /// </summary>
         public String getTitle()
         {
-            String folder = XMLHelper.getFirstNodeText(this.headerNode,"Title");
-            return folder;
+            return XMLHelper.getFirstNodeText(this.headerNode,"Title");
         }
 
         /// <summary>
@@ -200,8 +196,7 @@ namespace UtilLib
         /// </summary>
         public String getAuthor()
         {
-            String folder = XMLHelper.getFirstNodeText(this.headerNode,"Author");
-            return folder;
+            return XMLHelper.getFirstNodeText(this.headerNode,"Author");
         }
 
         /// <summary>
@@ -209,8 +204,7 @@ namespace UtilLib
         /// </summary>
         public String getDate()
         {
-            String folder = XMLHelper.getFirstNodeText(this.headerNode,"Date");
-            return folder;
+            return XMLHelper.getFirstNodeText(this.headerNode,"Date");
         }
 
         /// <summary>

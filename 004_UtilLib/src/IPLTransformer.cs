@@ -3,7 +3,6 @@ using System.Xml;
 using System.IO;
 using System.Collections;
 using System.Text;
-using UtilLib;
 using System.Net;
 
 namespace UtilLib
@@ -273,15 +272,15 @@ namespace UtilLib
         private void genBaseHtml()
         {
             this.htmldoc = new XmlDocument();
-            XmlDocumentType DOCTYPE = null;
+            XmlDocumentType doctype = null;
             // The catch handles a WebException while building the doctype and falls back to a
             // doctype with no system identifier.
             try{
-              DOCTYPE = this.htmldoc.CreateDocumentType("html", "-//W3C//DTD XHTML 1.0 Transitional//EN","http://www.flights.example/wresources/xhtml1-transitional.dtd",null);
+              doctype = this.htmldoc.CreateDocumentType("html", "-//W3C//DTD XHTML 1.0 Transitional//EN","http://www.flights.example/wresources/xhtml1-transitional.dtd",null);
             }catch(WebException){
-                DOCTYPE = this.htmldoc.CreateDocumentType("html", "-//W3C//DTD XHTML 1.0 Transitional//EN",null,null);
+                doctype = this.htmldoc.CreateDocumentType("html", "-//W3C//DTD XHTML 1.0 Transitional//EN",null,null);
             }
-            this.htmldoc.AppendChild(DOCTYPE);
+            this.htmldoc.AppendChild(doctype);
             XmlElement xhtml = htmldoc.CreateElement("html",this.htmluri);
             xhtml.SetAttribute("xml:lang", "de");
             xhtml.SetAttribute("lang", "de");

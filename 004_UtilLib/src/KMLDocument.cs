@@ -136,9 +136,9 @@ namespace UtilLib{
             if (lcolor != null) linecolor = lcolor;
 
             
-            XmlNode roadStyle = this.appStyleXmlNode("roadStyle", linecolor, "5");
+            this.appStyleXmlNode("roadStyle", linecolor, "5");
                   
-            XmlNode tasStyle = this.appStyleXmlNode("taskStyle", "ff0000ff", "3");
+            this.appStyleXmlNode("taskStyle", "ff0000ff", "3");
 
             XmlNode polyStyle = this.appStyleXmlNode("polyline", "00ff0000", "1");
             // A PolyStyle is added to the polyline style to color the extruded wall under the

@@ -94,9 +94,7 @@ namespace UtilLib
  		  fft.transform(x, isinvers);
 
  		  /* compute scale factor */
- 		  double tolerancefactor= 0.00001;
- 		  
- 		  double cutoff = tolerancefactor;
+ 		  double cutoff = 0.00001;
  		  // The factor 2/Size turns coefficients into amplitudes. Term 0 is halved below so it
  		  // gives the mean.
  		  double scalefactor = (2.0/Size);
@@ -123,7 +121,7 @@ namespace UtilLib
    			phasecoef[0] = 0;
   		} else {
    			magcoef[i] = Math.Sqrt(real*real + imag*imag);
-   			phasecoef[i] = Math.Atan2(-1*imag, real);
+   			phasecoef[i] = Math.Atan2(-imag, real);
   		}
  	  }
       }

@@ -73,8 +73,7 @@ namespace UtilLib
 		/// <param name="cycling"></param>
 		/// <returns></returns>
 		private string getCircleEncode(int cycling){
-			string val = blue.ToString();
-			return val;
+			return blue.ToString();
 		}
 		
 		private string getDescriptionText(string v, string kurs, string vario, string om){

@@ -75,7 +75,7 @@ namespace UtilLib {
 				// 0x40 zero-fills the block, so the terminator left after copying args.Length
 				// chars is already zero.
 				cd.lpData = LocalAlloc(0x40, cd.cbData);
-				System.Runtime.InteropServices.Marshal.Copy(args.ToCharArray(), 0, cd.lpData, args.Length);
+				Marshal.Copy(args.ToCharArray(), 0, cd.lpData, args.Length);
 				cd.dwData = new IntPtr(1);
 				// SendMessage returns only after the target has handled the message, so the buffer
 				// can be freed right after it.
@@ -86,9 +86,6 @@ namespace UtilLib {
 				cd.Dispose();
 			}
 			return true;
-		}
-
-		~Win32Helper() {
 		}
 
 	}
