@@ -104,7 +104,7 @@ namespace Tests
             Assert.Equal(1, toggle);
             Assert.True(ge.isVisible("D"));
             Assert.False(ge.toggleVisibility("missing", 1));
-            Assert.True(ge.toogleVisRecursive("D", 2));
+            Assert.True(ge.toggleVisRecursive("D", 2));
             Assert.False(ge.isVisible("D"));
             Assert.False(ge.isVisible("P"));
             Assert.True(ge.toggleVisibility("F", 2));
@@ -209,10 +209,10 @@ namespace Tests
                 Assert.Same(form.panel2, form.gaugePanel.Parent);
 
                 form.isAnnotated = true;
-                FormHandler.Instance.toogleMainPanel();
+                FormHandler.Instance.toggleMainPanel();
                 Assert.Same(form.panelAnnoLeft, form.gaugePanel.Parent);
                 Assert.Same(form.panelAnnoLeft, form.panelTime.Parent);
-                FormHandler.Instance.toogleMainPanel();
+                FormHandler.Instance.toggleMainPanel();
                 Assert.Same(form.panel2, form.gaugePanel.Parent);
                 Assert.Same(form.groupBox2, form.panelTime.Parent);
             }

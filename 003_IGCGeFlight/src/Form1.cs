@@ -684,7 +684,7 @@ namespace IGCGeFlight
         public void buttonPath_Click(object sender, EventArgs e)
         {
             if (igc == null) return;
-            geInst.toogleVisRecursive(flightName, 2);
+            geInst.toggleVisRecursive(flightName, 2);
         }
 
         public void buttonInfo_Click(object sender, EventArgs e)
@@ -725,7 +725,7 @@ namespace IGCGeFlight
 
         private void buttonPanels_Click(object sender, EventArgs e)
         {
-            FormHandler.Instance.toogleMainPanel();
+            FormHandler.Instance.toggleMainPanel();
         }
 
         #endregion

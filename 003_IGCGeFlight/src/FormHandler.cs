@@ -41,7 +41,7 @@ namespace IGCGeFlight
         /// Panel1Collapsed is read before it changes, so a collapsed panel is shown and a visible
         /// one is hidden.
         /// </summary>
-        public void toogleMainPanel()
+        public void toggleMainPanel()
         {
             showMainPanel(form1.splitContainer1.Panel1Collapsed);
         }

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using UtilLib;
 using System.Threading;
-using System.Media;
-using System.IO.Ports;
 
 
 namespace IGCGeFlight

@@ -98,7 +98,7 @@ namespace IGCGeFlight
             {
                 // With the plugin the skip overlay keeps one fixed name, so an existing feature is
                 // just made visible instead of being loaded again.
-                if (gE.toogleVisRecursive(overlayParms.featureName, 1))
+                if (gE.toggleVisRecursive(overlayParms.featureName, 1))
                 {
                     return;
                 }
@@ -178,7 +178,7 @@ namespace IGCGeFlight
             OverlayParms overlayParms = new OverlayParms(sotype, gE);
 
                    
-            return (gE.toogleVisRecursive(overlayParms.featureName, (int)GEOverlay.VisFlags.VIS_toggle));     
+            return (gE.toggleVisRecursive(overlayParms.featureName, (int)GEOverlay.VisFlags.VIS_toggle));     
         }
 
         public bool photoOverlayOpen()

@@ -31,7 +31,7 @@ namespace IGCGeFlight
 		bool toggleVisibility(string featureName, int toggle);
 		bool toggleVisibility(string featureName, ref int toggle);
 
-		bool toogleVisRecursive(string flightname, int i);
+		bool toggleVisRecursive(string flightname, int i);
 
 		bool isVisible(string feature);
 		
@@ -46,7 +46,7 @@ namespace IGCGeFlight
 
 		void showLayerBalloon(string strlayer, TreeNode node);
 
-		void showBalloon(string text, string id, int toogle);
+		void showBalloon(string text, string id, int toggle);
 		
 		/// <summary>
 		/// span selects a time span rather than a single instant in the plugin timeline.

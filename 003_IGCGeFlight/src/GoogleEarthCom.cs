@@ -432,7 +432,7 @@ namespace IGCGeFlight
             return false;
         }
 
-        public void toogleAll(String pattern, int toogle)
+        public void toggleAll(String pattern, int toggle)
         {
             EARTHLib.IFeatureGE temp = iGeApp.GetTemporaryPlaces();
             EARTHLib.IFeatureCollectionGE tempFolder = temp.GetChildren();
@@ -442,7 +442,7 @@ namespace IGCGeFlight
                 {
                     // Toggles by name, which resolves to the first feature with that name, so that
                     // feature may differ from this child if names repeat.
-                    this.toggleVisibility(child.Name, toogle);
+                    this.toggleVisibility(child.Name, toggle);
                 }
             }
 
@@ -462,7 +462,7 @@ namespace IGCGeFlight
         /// Only the direct children and the feature itself are toggled, not deeper levels. With
         /// toggle 2, each one flips by its own current state.
         /// </summary>
-        public bool toogleVisRecursive(string featureName, int toggle)
+        public bool toggleVisRecursive(string featureName, int toggle)
         {
             EARTHLib.IFeatureGE feature = iGeApp.GetFeatureByName(featureName);
             if (feature == null) { return false; }
@@ -561,7 +561,7 @@ namespace IGCGeFlight
             }
         }
 
-        public void showBalloon(String text, String id, int toogle)
+        public void showBalloon(String text, String id, int toggle)
         {
         }
 

@@ -228,11 +228,11 @@ namespace IGCGeFlight
 
             try
             {
-                RegistryKey key2 = Registry.CurrentUser;
-                key2 = key2.OpenSubKey("Software\\Google\\Google Earth Plus", true);
+                RegistryKey key = Registry.CurrentUser;
+                key = key.OpenSubKey("Software\\Google\\Google Earth Plus", true);
 
-                installLocation = key2.GetValue("InstallLocation", "").ToString();
-                key2.Close();
+                installLocation = key.GetValue("InstallLocation", "").ToString();
+                key.Close();
                 Console.Out.WriteLine("GE Install Location: " + installLocation);
 
             }
@@ -245,11 +245,11 @@ namespace IGCGeFlight
 
             try
             {
-                RegistryKey key2 = Registry.CurrentUser;
-                key2 = key2.OpenSubKey("Software\\Google\\Google Earth Plus\\autoupdate", true);
+                RegistryKey key = Registry.CurrentUser;
+                key = key.OpenSubKey("Software\\Google\\Google Earth Plus\\autoupdate", true);
 
-                appPath = key2.GetValue("AppPath", "").ToString();
-                key2.Close();
+                appPath = key.GetValue("AppPath", "").ToString();
+                key.Close();
                 Console.Out.WriteLine("GE App Path: " + appPath);
 
             }

@@ -33,15 +33,15 @@ namespace IGCGeFlight
 				return;
 			}
 			
-			string[] mywps = kmlstr.Split(new char[] {'#'});
+			string[] records = kmlstr.Split(new char[] {'#'});
 			
-			foreach(string mystr in mywps)
+			foreach(string record in records)
 			{
 				
 				// Each '#' record is "path|id|title|checked". The path is split on 'n', and every
 				// part except the first and last two gives a one-based child index, walked down
 				// from the root. Parents must therefore come before their children.
-				string[] subParts = mystr.Split(new char[] {'|'});
+				string[] subParts = record.Split(new char[] {'|'});
 				
 				TreeNode n = new TreeNode(subParts[2]); 
 				n.Name = subParts[1];     

@@ -239,7 +239,7 @@ namespace IGCGeFlight
 				return toggleVisibility(featureName,ref toggle);
 		}
 		
-		 public bool toogleVisRecursive(String featureName, int toggle)
+		 public bool toggleVisRecursive(String featureName, int toggle)
 		 {
 			 toggle=(toggle>2)?2:toggle;
 			 IKmlFeature f=getFeatureByName(featureName);	
@@ -370,14 +370,14 @@ namespace IGCGeFlight
 		
 
 
-		public void showBalloon(String text, String id, int toogle)
+		public void showBalloon(String text, String id, int toggle)
 		{
 			String bgcolor=(id.StartsWith("SKIP"))?"#e7a217":"#bbd5e6";
 
-			if (toogle==1 ||toogle==3)
+			if (toggle==1 ||toggle==3)
 			{
 				IGEHtmlStringBalloon bal;
-				if (balloons.ContainsKey(id) && toogle==1)
+				if (balloons.ContainsKey(id) && toggle==1)
 				{
 					bal=(IGEHtmlStringBalloon)balloons[id];
 					if (text!=null) bal.setContentString(text);
@@ -394,9 +394,9 @@ namespace IGCGeFlight
 				return;
 			}
 
-			if (toogle==0)
+			if (toggle==0)
 			{ m_ge.setBalloon(null); return;}
-			if (toogle==2)
+			if (toggle==2)
 			{
 				IGEAbstractBalloon bal=m_ge.getBalloon();
 				if (bal!=null && bal.getId().Equals(id)){m_ge.setBalloon(null);return;}

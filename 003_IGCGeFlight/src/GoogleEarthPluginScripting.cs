@@ -266,9 +266,9 @@ namespace IGCGeFlight
             }
             
 
-            String sarar = time.ToString(dateTimeFormat) + "+00:00";
+            String pluginTime = time.ToString(dateTimeFormat) + "+00:00";
             Object[] args2 = new Object[1];
-            args2[0] = sarar;
+            args2[0] = pluginTime;
             scriptExec("setPluginTime", args2);
         }
 
@@ -306,7 +306,7 @@ namespace IGCGeFlight
             return toggleVisibility(featureName,ref toggle);
         }
 
-        public bool toogleVisRecursive(String featureName,int toggle) {
+        public bool toggleVisRecursive(String featureName,int toggle) {
 
             // Values of 10 and above address the temporary tree by title, with id = toggle - 10.
             if (toggle >= 10)

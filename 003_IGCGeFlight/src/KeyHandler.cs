@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Timers;
 using UtilLib;
-using ZedGraph;
-using GEPlugin;
 
 
 namespace IGCGeFlight
@@ -83,7 +80,7 @@ namespace IGCGeFlight
                     form1.MenuItemHelp_Click(null, null);
                     break;
                 case Keys.F2:
-                    FormHandler.Instance.toogleMainPanel();
+                    FormHandler.Instance.toggleMainPanel();
                     break;
                 // Y doubles the replay speed and X halves it, each clamped to the control's range
                 // so setting Value cannot throw; with Maximum 16, a speed of 12 becomes 16 rather

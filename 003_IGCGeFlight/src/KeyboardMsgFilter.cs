@@ -69,7 +69,7 @@ namespace IGCGeFlight
 					default:
 						update=false;
 						break;
-				};
+				}
 				if (update) KeyDown(null,key);
 				return (ret);
 			}
@@ -77,7 +77,7 @@ namespace IGCGeFlight
 			else if(m.Msg == WM_KEYUP)
 			{
 				bool update=false;
-				Keys key=(Keys)(int)m.WParam &  Keys.KeyCode;;
+				Keys key=(Keys)(int)m.WParam & Keys.KeyCode;
 				switch (key) 
 				{
 					case Keys.Escape:
@@ -113,7 +113,7 @@ namespace IGCGeFlight
 					default:
 						update=false;
 						break;
-				};
+				}
 				if (update) KeyUp(null,key);
 				return (ret);
 			}

@@ -6,7 +6,7 @@ namespace IGCGeFlight
 	public class PathOptimizer
 	{
 		ArrayList coordinates;
-		ArrayList coordinates2;
+		ArrayList sampledCoordinates;
 		int[,] distM;
 		int maxdistance;
 		int totaldistance;
@@ -23,7 +23,7 @@ namespace IGCGeFlight
 		{
 			coordinates = inCoordinates;
 			dimCoordinates = coordinates.Count;
-			coordinates2 = new System.Collections.ArrayList();
+			sampledCoordinates = new ArrayList();
 			fullOptimize = full;
 		}
 
@@ -39,16 +39,16 @@ namespace IGCGeFlight
 				// The second argument in each pass is used only for ratio = dimCoordinates/dimg;
 				// the sampled list and matrix hold every ratio-th fix.
 				this.buildDistanceMatrix(150);
-				this.computeMax(coordinates2.Count, true);
-				this.searchFai3Eck(coordinates2.Count);
+				this.computeMax(sampledCoordinates.Count, true);
+				this.searchFai3Eck(sampledCoordinates.Count);
 				// The coarse indices are scaled back to positions in the full track, which the
 				// later passes keep when they find no longer triangle.
 				faimem[1] = faimem[1]*ratio;
 				faimem[2] = faimem[2]*ratio;
 				faimem[3] = faimem[3]*ratio;
 				// The coarse sample is cleared because buildDistanceMatrix appends to
-				// coordinates2.
-				this.coordinates2 = new System.Collections.ArrayList();
+				// sampledCoordinates.
+				this.sampledCoordinates = new ArrayList();
 
 				Console.Out.WriteLine("First FAI 3Eck: " + faimem[0]+"  "+faimem[1]+"  "+faimem[2]+"  "+faimem[3]);
 				
@@ -73,8 +73,8 @@ namespace IGCGeFlight
 				faimem[1] = faimem[1]/ratio;
 				faimem[2] = faimem[2]/ratio;
 				faimem[3] = faimem[3]/ratio;
-				this.computeMax(coordinates2.Count, true);
-				this.searchFai3Eck(coordinates2.Count);
+				this.computeMax(sampledCoordinates.Count, true);
+				this.searchFai3Eck(sampledCoordinates.Count);
 
 				// The coarse indices are scaled back to positions in the full track. For example,
 				// with ratio 3, sample 100 becomes fix 300. The detailed search then scans
@@ -100,7 +100,7 @@ namespace IGCGeFlight
 		public ArrayList getTriangle(int wp1, int wp2, int wp3)
 		{
 			
-		ArrayList wps = new System.Collections.ArrayList();
+		ArrayList wps = new ArrayList();
 			
 		((UtilLib.FixInfo)coordinates[wp1]).varPath = distanceIGCDirect(wp1, wp2);
 		((UtilLib.FixInfo)coordinates[wp2]).varPath = distanceIGCDirect(wp2, wp3);
@@ -217,11 +217,11 @@ namespace IGCGeFlight
 			{
 				// Keeps only indices that are exact multiples of ratio.
 				if ( i/ratio == i*1.0/ratio )
-					coordinates2.Add(coordinates[i]);
+					sampledCoordinates.Add(coordinates[i]);
 			}
-			int dimC2 = coordinates2.Count;
+			int dimSampled = sampledCoordinates.Count;
 			// matrix with distances
-			distM = new int[dimC2,dimC2];
+			distM = new int[dimSampled,dimSampled];
 			return ratio;
 		}
 		
@@ -264,10 +264,10 @@ namespace IGCGeFlight
 			// call.
 			if (distM[i,j] == 0)
 			{
-				distM[i,j] = UtilLib.FAIHelper.distanceF1( (double)((UtilLib.FixInfo) coordinates2[i] ).lat,
-				                                          (double)((UtilLib.FixInfo) coordinates2[j]).lat,
-				                                          (double)((UtilLib.FixInfo) coordinates2[i]).lon,
-				                                          (double)((UtilLib.FixInfo) coordinates2[j]).lon);
+				distM[i,j] = UtilLib.FAIHelper.distanceF1( (double)((UtilLib.FixInfo) sampledCoordinates[i] ).lat,
+				                                          (double)((UtilLib.FixInfo) sampledCoordinates[j]).lat,
+				                                          (double)((UtilLib.FixInfo) sampledCoordinates[i]).lon,
+				                                          (double)((UtilLib.FixInfo) sampledCoordinates[j]).lon);
 				
 				if ( distM[i,j] > maxDistance )
 				{

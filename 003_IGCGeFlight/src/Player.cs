@@ -28,11 +28,11 @@ namespace IGCGeFlight {
 			fxi.elipsAlt = fxi.elipsAlt + 800;
 			if (form1.isExitRequested) return;
 			form1.geInst.setCamera((double) fxi.lat, (double) fxi.lon, fxi.elipsAlt, 0, fxi.kurs, 0.26);
-			System.Threading.Thread.Sleep(4500);
+			Thread.Sleep(4500);
 			fxi.elipsAlt = fxi.elipsAlt - 700;
 			if (form1.isExitRequested) return;
 			form1.geInst.setCamera((double) fxi.lat, (double) fxi.lon, fxi.elipsAlt, 80, fxi.kurs, 0.3);
-			System.Threading.Thread.Sleep(4000);
+			Thread.Sleep(4000);
 			playFromTo(fxi, fxi2, 80, 80, 0.2, 2.0);
 			form1.setThreadIntroEnd();
 		}
@@ -41,21 +41,21 @@ namespace IGCGeFlight {
 			FixInfo fix = (FixInfo) param;
 			if (fix.cycling<3) {
 				form1.geInst.setCamera((double)fix.lat, (double)fix.lon, 50000.0, 0.0, 0.0, 0.2);
-				System.Threading.Thread.Sleep(((int)form1.numericZoomSec.Value)*1000 + 1000);
+				Thread.Sleep(((int)form1.numericZoomSec.Value)*1000 + 1000);
 				if (fix.cycling==1) {
 					form1.geInst.setCamera((double)fix.lat, (double)fix.lon, fix.elipsAlt, fix.pressAlt, fix.kurs, 0.4, fix.banking, false);
 				}
-				System.Threading.Thread.Sleep(3000);
+				Thread.Sleep(3000);
 				form1.setThreadZoomEnd();
 			} else if (fix.cycling == 3) {
 				form1.geInst.setCamera((double) fix.lat, (double) fix.lon, fix.elipsAlt, fix.pressAlt, fix.kurs, 0.4, fix.banking, false);
-				System.Threading.Thread.Sleep(4000);
+				Thread.Sleep(4000);
 				form1.setThreadFlightOverviewEnd();
 			} else if (fix.cycling == 4) {				
 			    form1.geInst.setFView(fix.minute, 0.5);
 			} else if (fix.cycling == 5) {
 			    form1.geInst.setCamera((double) fix.lat, (double) fix.lon, fix.elipsAlt, fix.pressAlt, fix.kurs, 0.4, fix.banking, false);			    
-			    System.Threading.Thread.Sleep(4000);
+			    Thread.Sleep(4000);
 			    form1.setThreadPlayButton();
 			}
 		}
@@ -63,7 +63,7 @@ namespace IGCGeFlight {
 		public void playTrack() {
 			Thread.Sleep(100);
 			pt.init();
-			double secondsPassedSinceUpdate2 = 0;
+			double secondsSinceUpdate = 0;
 			while (form1.playerRuns) {
 				while (pt.duration() < form1.framerateInSec - 0.03) {
 					Thread.Sleep(15);
@@ -72,10 +72,10 @@ namespace IGCGeFlight {
 					//do nothing
 				}
 				double secondsPassed = pt.measure();
-				secondsPassedSinceUpdate2 += secondsPassed;
-				if (secondsPassedSinceUpdate2 > 0.2) {
+				secondsSinceUpdate += secondsPassed;
+				if (secondsSinceUpdate > 0.2) {
 					form1.timerGo(secondsPassed, true);
-					secondsPassedSinceUpdate2 = 0;
+					secondsSinceUpdate = 0;
 				} else {
 					form1.timerGo(secondsPassed, false);
 				}
@@ -95,8 +95,8 @@ namespace IGCGeFlight {
 			if (form1.checkDebug.Checked) Console.Out.WriteLine("PLAYFROMTO START ");
 			
             pt.init();
-			double secondsPassed3 = 0;
-			FixInfo currentFix3 = fromFix.copy();
+			double secondsPassed = 0;
+			FixInfo currentFix = fromFix.copy();
 		    double currentTilt = fromTilt;
 
 		    double gamma = 1.0/tgamma;
@@ -106,20 +106,20 @@ namespace IGCGeFlight {
 
 		    double currentBanking = fromFix.banking;
 					
-			while (secondsPassed3 < secs) {
+			while (secondsPassed < secs) {
                 while (pt.duration() < form1.framerateInSec) {
                     //do nothing
                 }
 				double secPassed = pt.measure();
-				secondsPassed3 += secPassed;
-				gammaFac = gamma * ((secondsPassed3>secondsDeral)?1:(secondsPassed3/secondsDeral));
+				secondsPassed += secPassed;
+				gammaFac = gamma * ((secondsPassed>secondsDeral)?1:(secondsPassed/secondsDeral));
 				
-				FixInfo diffFix = toFix.minus(currentFix3).multiply(secPassed * gammaFac);
-				currentFix3 = currentFix3.add(diffFix);
+				FixInfo diffFix = toFix.minus(currentFix).multiply(secPassed * gammaFac);
+				currentFix = currentFix.add(diffFix);
 			    currentTilt = currentTilt + secPassed * gammaFac * (toTilt - currentTilt);
 			    currentBanking = currentBanking + secPassed * gammaFac * (toFix.banking - currentBanking);
 			    if (form1.isExitRequested) return;
-				form1.geInst.setCamera((double) currentFix3.lat, (double) currentFix3.lon, currentFix3.elipsAlt, currentTilt, currentFix3.kurs, (double) form1.numericCamSpeed.Value, currentBanking, false);
+				form1.geInst.setCamera((double) currentFix.lat, (double) currentFix.lon, currentFix.elipsAlt, currentTilt, currentFix.kurs, (double) form1.numericCamSpeed.Value, currentBanking, false);
 			}
 			pt.stop();
 			if (form1.checkDebug.Checked) Console.Out.WriteLine("PLAYFROMTO ENDE ");
