@@ -208,7 +208,7 @@ namespace Tests
             {
                 Assert.Single(Ui.Answer("Cancel", form.Close));
                 Assert.False(form.IsDisposed);
-                Assert.Single(Ui.Answer("Cancel", () => Ui.Click(form, "buttonOpen_Click")));
+                Assert.Single(Ui.Answer("Cancel", () => Ui.Click(form, "openToolStripMenuItem_Click")));
                 Assert.Equal(5, form.annotations.Count);
                 Assert.Equal("Unsaved changes ! Continue anyway ?", Ui.Answer("OK", form.Close).Single());
                 Assert.True(form.IsDisposed);

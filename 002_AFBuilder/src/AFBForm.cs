@@ -264,7 +264,7 @@ namespace AFBuilder
         /// <summary>
         /// Start saving the IPL File and all images
         /// </summary>
-        private void buttonGenerate_Click(object sender, EventArgs e)
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
             buttonUpdate_Click(null, null); // save current annotation, if dirty
             // The indicator is shown before the folder dialog, so closing is already blocked. A
@@ -291,7 +291,7 @@ namespace AFBuilder
             t.Start();
         }
 
-        public void labelUnvisible()
+        public void hideSavingLabel()
         {
             labelSaving.Visible = false;
         }
@@ -304,18 +304,18 @@ namespace AFBuilder
             // that created them, so the call is marshalled with Invoke.
             if (labelSaving.InvokeRequired)
             {
-                SetViewCallback d = new SetViewCallback(labelUnvisible);
+                SetViewCallback d = new SetViewCallback(hideSavingLabel);
                 Invoke(d);
             }
             else
-                labelUnvisible();
+                hideSavingLabel();
 
         }
 
         /// <summary>
         /// Open existing ipl document
         /// </summary>
-        private void buttonOpen_Click(object sender, EventArgs e)
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             String fname = fileFromDialog("IGC Replay (*.ipl)|*.ipl", "");
             if (fname == null) return;
@@ -325,7 +325,7 @@ namespace AFBuilder
         /// <summary>
         /// New document from selected igc-file
         /// </summary>
-        private void buttonNew_Click(object sender, EventArgs e)
+        private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
             String fname = fileFromDialog("IGC (*.igc)|*.igc", "");
             if (fname == null) return;
@@ -531,7 +531,7 @@ namespace AFBuilder
                 }
                 catch (FormatException )
                 {
-                    tspan = TimeSpan.Parse("00:00");
+                    tspan = TimeSpan.Zero;
                 }
                 dateTimeBis.Value = date + tspan;
             }
@@ -640,12 +640,10 @@ namespace AFBuilder
 
         private String treeText(IPLInfo info)
         {
-            String nodeText;
             // The comment is cut to at most 35 characters, and "..." is always appended.
-            nodeText = info.timeStart + " - " + info.timeEnd + "   " +
+            return info.timeStart + " - " + info.timeEnd + "   " +
                        info.comment.Substring(0, Math.Min(35, info.comment.Length))
                        + "...";
-            return nodeText;
         }
 
         /// <summary>
@@ -1122,14 +1120,14 @@ namespace AFBuilder
             this.newToolStripMenuItem.Name = "newToolStripMenuItem";
             this.newToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.newToolStripMenuItem.Text = "New";
-            this.newToolStripMenuItem.Click += new System.EventHandler(this.buttonNew_Click);
+            this.newToolStripMenuItem.Click += new System.EventHandler(this.newToolStripMenuItem_Click);
             // 
             // openToolStripMenuItem
             // 
             this.openToolStripMenuItem.Name = "openToolStripMenuItem";
             this.openToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.openToolStripMenuItem.Text = "Open";
-            this.openToolStripMenuItem.Click += new System.EventHandler(this.buttonOpen_Click);
+            this.openToolStripMenuItem.Click += new System.EventHandler(this.openToolStripMenuItem_Click);
             // 
             // saveToolStripMenuItem
             // 
@@ -1137,7 +1135,7 @@ namespace AFBuilder
             this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.saveToolStripMenuItem.Text = "Save";
-            this.saveToolStripMenuItem.Click += new System.EventHandler(this.buttonGenerate_Click);
+            this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text;
 using System.Xml;
-using System.Xml.Xsl;
 using UtilLib;
 
 namespace AFBuilder
@@ -13,8 +12,8 @@ namespace AFBuilder
 		public static readonly string AF_CSS = "anf.css";
 		public static readonly string AF_CSSWEB = "anfweb.css";
 		public static readonly string AF_HTML = "IGCREPLAY.html";
-		public static readonly string AF_GIF1 = "camera.gif";
-		public static readonly string AF_GIF2 = "browser.gif";
+		public static readonly string AF_GIF_CAMERA = "camera.gif";
+		public static readonly string AF_GIF_BROWSER = "browser.gif";
 		public static readonly string AF_SCRIPT = "utcscript.js";
 
 		// we take the startup path of this application, as both AF and AFB are
@@ -142,10 +141,10 @@ namespace AFBuilder
 			IPLTransformer transformer = new IPLTransformer(ipldoc);
 			
 			// transform this document for HTML output
-			System.Xml.XmlDocument xDoc = ipldoc.getDocument();
-			System.Xml.XmlDocument htmlDoc = transformer.transformToHtml(addValidator);
+			XmlDocument xDoc = ipldoc.getDocument();
+			XmlDocument htmlDoc = transformer.transformToHtml(addValidator);
 			// write the two files
-			XMLHelper.toXmlFile(iplFile, xDoc, System.Text.Encoding.Default);
+			XMLHelper.toXmlFile(iplFile, xDoc, Encoding.Default);
 			XMLHelper.toXmlFileUTF8(htmlFile, htmlDoc);
 			// Due to a bug/feature in MSXML 3: the transformation always writes UTF-16
 			// so we must CORRECT it to UTF-8
@@ -155,8 +154,8 @@ namespace AFBuilder
 			// copy all other needed files --------------------
 			result.Append("\nCSS: "+copyFile(AF_PATH+AF_CSS, path+AF_CSS, false));
 			result.Append("\nCSS: "+copyFile(AF_PATH+AF_CSSWEB, path+AF_CSSWEB, false));
-			result.Append("\nGIF: "+copyFile(AF_PATH+AF_GIF1, path+AF_GIF1, false));
-			result.Append("\nGIF: "+copyFile(AF_PATH+AF_GIF2, path+AF_GIF2, false));
+			result.Append("\nGIF: "+copyFile(AF_PATH+AF_GIF_CAMERA, path+AF_GIF_CAMERA, false));
+			result.Append("\nGIF: "+copyFile(AF_PATH+AF_GIF_BROWSER, path+AF_GIF_BROWSER, false));
 			result.Append("\nGIF: "+copyFile(AF_PATH+AF_SCRIPT, path+AF_SCRIPT, false));
 			result.Append("\nDEF: "+copyFile(AF_PATH+AF_HTML, path+AF_HTML, false));
 			// copy images --------------------------------------------
