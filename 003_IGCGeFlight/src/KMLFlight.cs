@@ -3,9 +3,6 @@ using System.Xml;
 using System.Collections;
 using System.Text;
 using System.Globalization;
-using System.Timers;
-using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using UtilLib;
 
 
@@ -23,7 +20,7 @@ namespace IGCGeFlight
         
         private KMLDocument kmldoc;
         private double offset;
-        private String unicName = "";
+        private String uniqueName = "";
         private bool computeFaiTriangle = true;
         private String faiDescription = "";
         private bool useElipsAlt = true;
@@ -31,7 +28,7 @@ namespace IGCGeFlight
 
         public KMLFlight(String name)
         {
-            unicName = name;
+            uniqueName = name;
         }
         
         /// <summary>
@@ -49,22 +46,20 @@ namespace IGCGeFlight
                 Console.Out.WriteLine("KMLFlight process: we must use pressure Alt for KML !!");
             }
             
-            XmlDocument retDoc = generateKMLDoc(igc);
-            
-            return retDoc;
+            return generateKMLDoc(igc);
         }
 
         private XmlDocument generateKMLDoc(IGCReader igc)
         {
-            kmldoc = new KMLDocument(unicName);
+            kmldoc = new KMLDocument(uniqueName);
             kmldoc.genkmlBaseDocument(null);
             writeFlightPath(igc.coordinates);
             
             
-            PathOptimizer optimze = new PathOptimizer(igc.coordinates, computeFaiTriangle);
+            PathOptimizer optimizer = new PathOptimizer(igc.coordinates, computeFaiTriangle);
             // arr may be null; the triangle is then skipped but the view is still written.
-            ArrayList arr = optimze.processFAI();                    
-            kmldoc.writeLookAt(igc.averageLatitude.ToString(decimalFormat, CultureInfo.InvariantCulture), igc.averageLongitude.ToString(decimalFormat, CultureInfo.InvariantCulture), optimze.maxDistance);
+            ArrayList arr = optimizer.processFAI();                    
+            kmldoc.writeLookAt(igc.averageLatitude.ToString(decimalFormat, CultureInfo.InvariantCulture), igc.averageLongitude.ToString(decimalFormat, CultureInfo.InvariantCulture), optimizer.maxDistance);
                          
             
             if ((computeFaiTriangle == true) && (arr != null))
@@ -127,12 +122,12 @@ namespace IGCGeFlight
             //so we split the flight path !!
             for(int i=0;i<max_parts;i++){
                 String flightPartName = "Flight Part " + i;
-                StringBuilder ob = new StringBuilder();
+                StringBuilder part_buf = new StringBuilder();
                 
-                ob.Append("\r\n");
+                part_buf.Append("\r\n");
                 for (int j = i * schrittweite; (j <= (i + 1) * schrittweite || i == max_parts - 1) && j < cood_size; j++) {
                     FixInfo fi = (FixInfo)coordinates[j];
-                    ob.Append("   " + fi.lon.ToString(decimalFormat,CultureInfo.InvariantCulture) + "," + fi.lat.ToString(decimalFormat,CultureInfo.InvariantCulture));
+                    part_buf.Append("   " + fi.lon.ToString(decimalFormat,CultureInfo.InvariantCulture) + "," + fi.lat.ToString(decimalFormat,CultureInfo.InvariantCulture));
                     double alt = fi.elipsAlt;
                     if (!useElipsAlt)
                     {
@@ -140,14 +135,14 @@ namespace IGCGeFlight
                     }
                     alt = alt+ offset;
                     
-                    ob.Append("," + alt.ToString(decimalFormat,CultureInfo.InvariantCulture));
-                    ob.Append("   ");
+                    part_buf.Append("," + alt.ToString(decimalFormat,CultureInfo.InvariantCulture));
+                    part_buf.Append("   ");
                 }
                 // point_buf collects all parts, shared boundary fixes included, for the single
                 // extrusion element.
-                point_buf.Append(ob);
+                point_buf.Append(part_buf);
 
-                kmldoc.appFlightPath(flightPartName, "this", ob);
+                kmldoc.appFlightPath(flightPartName, "this", part_buf);
             }
             
             //add Extrusion

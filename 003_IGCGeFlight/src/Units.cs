@@ -164,7 +164,6 @@ namespace IGCGeFlight {
 				Velo.RangeEnabled = true;
 				Velo.RangeStartValue = currentSet.greenScaleEnd;		
 				Velo.RangeEndValue = currentSet.yellowScaleEnd;		
-				Velo.RangeStartValue = currentSet.greenScaleEnd;		
 				if (Velo.Font.Size <= 6) Velo.ScaleLinesMajorStepValue = currentSet.scaleStep; // kmh
 				if (Velo.Value == 40 || Velo.Value == 20) Velo.Value = currentSet.veloScaleMin;		
 				Velo.Value = Math.Max(Velo.Value, Velo.MinValue); // falls zeitreise rückwaerts

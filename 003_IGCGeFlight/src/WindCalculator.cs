@@ -35,11 +35,9 @@ namespace IGCGeFlight
 			//Suchbereich(in Sek)
 			int newtime=50;
 
-			DateTime start;
-			
 			// Half the window in DateTime ticks (100 ns each): 50 s / 2 = 25 s = 250,000,000
 			// ticks.
-			long timedelta=10000000*newtime/2;
+			long timedelta=TimeSpan.TicksPerSecond*newtime/2;
 
             // jStart and jEnd bound a sliding window around fix i; kurs_delta holds the sum of
             // absolute heading changes inside it.
@@ -51,7 +49,6 @@ namespace IGCGeFlight
 			bool haveWind=false; //ob gerade eine drehung stattfindet
 			ArrayList currentSegment = null; //aktueller Segment in dem gedreht wird
 
-			start = DateTime.Now;
 			for(int i = this.start ; i < this.end ; i++)
 			{
 				FixInfo current = (FixInfo)coordinates[i];				
@@ -113,7 +110,6 @@ namespace IGCGeFlight
 
 					if(haveWind)
 					{
-						DateTime myDate = current.date;
 						currentSegment = new ArrayList();
 					}
 					else
