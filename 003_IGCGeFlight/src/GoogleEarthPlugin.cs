@@ -150,27 +150,13 @@ namespace IGCGeFlight
 		
 		private IKmlFeature getFeatureByNameFromGE(String name) 
 		{			
-			IKmlObjectList ol = m_ge.getFeatures().getChildNodes();
-			for(int i=0;i< ol.getLength();i++)
-			{
-				IKmlObject ko=ol.item(i);
-				IKmlFeature ef=(IKmlFeature)ko;
-				if (ef.getName().Equals(name)) return ef ;
-				// Only folders and documents are searched further, as in getFeatureFromContainer.
-				String type=ko.getType();
-				if (type=="KmlDocument" || type=="KmlFolder")
-				{
-					ef=getFeatureFromContainer((IKmlContainer)ko,name);
-					if (ef!=null) return ef;
-				}
-			}			
-			return null;		
+			return getFeatureFromContainer(m_ge.getFeatures(), name);
 		}
 
 
-		private IKmlFeature getFeatureFromContainer (IKmlContainer kmlContainer , String name)
+		private IKmlFeature getFeatureFromContainer (IGEFeatureContainer container , String name)
 		{
-			IKmlObjectList ol = kmlContainer.getFeatures().getChildNodes();
+			IKmlObjectList ol = container.getChildNodes();
 			for(int i=0;i< ol.getLength();i++)
 			{
 				IKmlObject ko=ol.item(i);
@@ -179,7 +165,7 @@ namespace IGCGeFlight
 				String type=ko.getType();
 				if (type=="KmlDocument" || type=="KmlFolder")
 				{
-					ef=this.getFeatureFromContainer((IKmlContainer)ko,name);
+					ef=this.getFeatureFromContainer(((IKmlContainer)ko).getFeatures(),name);
 					if (ef!=null) return ef;
 						
 				}
