@@ -98,11 +98,8 @@ namespace AFBuilder
 			string ret = "OK";
 			// Both copies get "%20" turned back into spaces, as the page's decoded links name them.
 			dest = dest.Replace("%20", " ");
-			// The "_high" copy keeps the extension: "img/a.jpg" becomes "img/a_high.jpg", and
-			// "img/a" becomes "img/a_high".
-			string ext = Path.GetExtension(dest);
-			string dest2 = dest.Substring(0, dest.Length - ext.Length)+
-				"_high"+ext;
+			// The large copy is named as the page links it.
+			string dest2 = IPLTransformer.highName(dest);
 			try
 			{
 				FileInfo fiSource = new FileInfo(source);

@@ -110,10 +110,7 @@ namespace UtilLib
                 
                 if(item.type.Equals("Photo")){
                     
-                    // The extension is the file name's last one, as AFBThread names the copy:
-                    // "a.b.jpg" becomes "a.b_high.jpg", and "a" becomes "a_high".
-                    String ext = Path.GetExtension(item.uri);
-                    String fsource = item.uri.Substring(0,item.uri.Length-ext.Length)+"_high"+ext;
+                    String fsource = highName(item.uri);
                     
                     XmlElement img = this.htmldoc.CreateElement("img", htmluri);
                     img.SetAttribute("class", "igcico");
@@ -178,6 +175,17 @@ namespace UtilLib
             }
         }
         
+        /// <summary>
+        /// Name of a photo's large copy, which AFBThread writes and the page links: "_high" goes
+        /// before the file name's last extension, so "a.b.jpg" becomes "a.b_high.jpg" and "a"
+        /// becomes "a_high".
+        /// </summary>
+        public static String highName(String uri)
+        {
+            String ext = Path.GetExtension(uri);
+            return uri.Substring(0, uri.Length - ext.Length) + "_high" + ext;
+        }
+
         /// <summary>
         /// Kodiert einen Text fuer die Verwendung in einem JavaScript-String
         /// </summary>
